@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Color_Obj_Trigger : MonoBehaviour {
+
+    public GameObject Refobj;
+
+    private bool isTriggered;
+
+    public bool isRoller;
+	void Start () 
+    {
+        if(GetComponent<Renderer>())
+        {
+            GetComponent<Renderer>().enabled = false;
+        }
+
+        if (isRoller)
+        {
+            if (Refobj.GetComponent<Rigidbody2D>())
+            {
+                Refobj.GetComponent<Rigidbody2D>().isKinematic = true;
+            }
+        }
+	}
+
+    void OnTriggerEnter2D(Collider2D coll)
+    {
+        if (coll.name == "coll_front_wheel" && !isTriggered && !isRoller)
+        {
+            if (Refobj != null)
+            {
+                Refobj.SendMessage("RotateObject");
+                isTriggered = true;
+            }
+        }
+        else if (isRoller)
+        {
+            if (Refobj.GetComponent<Rigidbody2D>())
+            {
+                Refobj.GetComponent<Rigidbody2D>().isKinematic = false;
+
+                if (transform.GetComponent<BoxCollider2D>())
+                {
+                    transform.GetComponent<BoxCollider2D>().enabled = false;
+                }
+
+            }
+        }
+    }
+}

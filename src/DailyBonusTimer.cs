@@ -1,0 +1,105 @@
+using UnityEngine;
+using System; 
+using  UnityEngine.UI;
+public class DailyBonusTimer : MonoBehaviour {
+
+	private static string keyy = "DailyCoins";
+	private static int[]  daycoins = new int[]{ 500 , 500 , 500 ,500 ,500 , 500 , 500 , 500, 500 , 500 ,500 ,500 ,500 ,500 ,500};
+     private static DateTime lasttime;
+     TimeSpan currentdiff;
+	private static string levelkey = "RLevelCoin";
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	void Testprint()
+	{
+	print("Check:"+DailyBonusTimer.CheckDailyCoins());
+	}
+
+    public static void StartTimer() //Called when level is started/game is started
+     {
+		lasttime = DateTime.Now;
+		PlayerPrefs.SetString(keyy,lasttime.ToString()); //save for later retreive  
+
+     }
+
+    public static TimeSpan GetFromLastTimer() //difference  between current time and last saved time
+     {
+		string savedtime  = "n";
+		TimeSpan currentdiff = new TimeSpan();
+		Debug.Log ("--Has keyy " + PlayerPrefs.HasKey (keyy));
+		if (PlayerPrefs.HasKey(keyy))
+		{
+			savedtime = PlayerPrefs.GetString(keyy);
+			DateTime lastdate = DateTime.Parse(savedtime);
+			currentdiff = DateTime.Now - lastdate;
+		}
+		else
+		{
+		}
+
+		return currentdiff;
+     }
+
+	public static int CheckDailyCoins()
+	{
+		int val = 0;
+		TimeSpan totaldiff = GetFromLastTimer ();
+
+		if(PlayerPrefs.GetInt("DayKey",0) > 7)
+		{
+			return val;
+		}
+
+		if(totaldiff.Minutes == 0 && totaldiff.Seconds == 0 && totaldiff.Hours == 0 && totaldiff.Days == 0)
+		{
+			val=daycoins[0];
+		}
+
+		if (totaldiff.Days >= 1)
+		{
+			int xx = 	PlayerPrefs.GetInt("DayKey",0);
+			val=daycoins[xx];
+		}
+
+		return val;
+	}
+
+	public static int AddDailyCoins()
+	{
+		int val = 0;
+		TimeSpan totaldiff = GetFromLastTimer ();
+
+		if(PlayerPrefs.GetInt("DayKey",0) > 7)
+		{
+			return val;
+		}
+		
+		if(totaldiff.Minutes == 0 && totaldiff.Seconds == 0 && totaldiff.Hours == 0 && totaldiff.Days == 0)
+		{
+			PlayerPrefs.SetInt("DayKey",0);
+			val=daycoins[0];
+			PlayerPrefs.SetInt("DayKey",1);
+			StartTimer();
+		}
+		
+		if (totaldiff.Days >= 1)
+		{
+			int xx = 	PlayerPrefs.GetInt("DayKey",0);
+			val=daycoins[xx];
+			PlayerPrefs.SetInt("DayKey",xx+1);
+			StartTimer();
+		}
+		
+		return val;
+	}
+	
+	public static int GetCurrentDay()
+	{
+		int xx = PlayerPrefs.GetInt("DayKey");
+		return xx;
+	}
+
+}

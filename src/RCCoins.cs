@@ -1,0 +1,169 @@
+using UnityEngine;
+using System;
+
+public class RCCoins : MonoBehaviour {
+	
+	static DateTime lasttime;
+
+	TimeSpan currentdiff;
+
+	void Start () {
+	
+	}
+	
+	static string keyy="RCcoins";
+	
+	static int[] daycoins = new int[]{1000,2000,2500,3000,3500,4000,4500,5000};
+	
+	void Testprint()
+	{
+		print("Check:"+CheckDailyCoins());
+	}
+	
+	// start the timer for daily coins
+	public static void StartTimer()
+	{
+		
+		lasttime = DateTime.Now;
+		PlayerPrefs.SetString(keyy,lasttime.ToString());
+		
+	}
+	
+	// fetch from last timer 
+	public static TimeSpan GetFromLastTimer()
+	{
+		string strr = "n";
+		
+		TimeSpan tspan = new TimeSpan();
+		if(PlayerPrefs.HasKey(keyy))
+		{
+			strr = PlayerPrefs.GetString(keyy);
+			DateTime dt = DateTime.Parse(strr);
+			tspan = DateTime.Now - dt;
+		}else
+		{
+			print("Not saved time..");
+		}
+
+		return tspan;
+		
+	}
+	static string levelkey = "RLevelCoin";
+	
+	public static int CheckDailyCoins()
+	{
+		int adding = 0;
+		TimeSpan ts = GetFromLastTimer();
+		if(PlayerPrefs.GetInt("BikeDay",0)> 7)
+		{
+			return adding;
+			
+		}
+
+		if(ts.Minutes== 0 && ts.Seconds == 0 && ts.Hours == 0 && ts.Days == 0)
+		{
+			adding = daycoins[0];
+		}
+		
+		if(ts.Days >= 1)
+		{
+			int dayy = PlayerPrefs.GetInt("BikeDay",0);
+			
+			adding = daycoins[dayy];
+		}
+		
+		
+		return adding;
+	}
+	
+	public static int AddDailyCoins()
+	{
+		int adding = 0;
+		TimeSpan ts = GetFromLastTimer();
+		
+		if(PlayerPrefs.GetInt("BikeDay",0)> 7)
+		{
+			
+			
+			return adding;
+			
+		}
+		
+		if(ts.Minutes== 0 && ts.Seconds == 0 && ts.Hours == 0 && ts.Days == 0)
+		{
+			
+			PlayerPrefs.SetInt("BikeDay",0);
+			adding = daycoins[0];
+			
+			
+			PlayerPrefs.SetInt("BikeDay",1);
+			
+			StartTimer();
+		}
+		
+		if(ts.Days >= 1)
+		{
+			int dayy = PlayerPrefs.GetInt("BikeDay",0);
+			
+			adding = daycoins[dayy];
+			
+			PlayerPrefs.SetInt("BikeDay",dayy+1);
+			
+			StartTimer();
+		}
+		
+		return adding;
+	}
+	
+	public static int GetCurrentDay()
+	{
+		int ddd = PlayerPrefs.GetInt("BikeDay");
+		return ddd;
+	}
+
+
+	public static int AddLevelCoins(int levelno)
+	{
+		int levelvalue = -1;
+
+		int addingval = 0;
+
+		if(!PlayerPrefs.HasKey(levelkey))
+		{
+			PlayerPrefs.SetInt(levelkey,0);
+		}
+
+		levelvalue = PlayerPrefs.GetInt(levelkey);
+
+
+		if(levelno == 1 && levelvalue < levelno)
+		{
+			addingval = 1000;
+			PlayerPrefs.SetInt(levelkey,levelno);
+		}
+
+
+		if(levelno == 2 && levelvalue < levelno)
+		{
+			addingval = 1500;
+			PlayerPrefs.SetInt(levelkey,levelno);
+		}
+
+
+		if(levelno >= 3 && levelno <=10 && levelvalue < levelno)
+		{
+			addingval = 2000;
+			PlayerPrefs.SetInt(levelkey,levelno);
+		}
+
+
+		if(levelno > 10 && levelvalue < levelno)
+		{
+			addingval = 2500;
+			PlayerPrefs.SetInt(levelkey,levelno);
+		}
+
+
+		return addingval;
+	}
+}

@@ -1,0 +1,243 @@
+using System;
+using UnityEngine;
+
+public class UpgradePage_BikeMaster : MonoBehaviour
+{
+    public LevelSelection_BikeMaster lvlSelctionScript;
+
+    public Menu_BikeMaster menuScriptRef;
+
+    public UpgradeController_BM upgradeCtrScriptRef;
+
+    public RateUs_BM rateScriptRef;
+
+    public Share_BM shareRef;
+
+    public DiscountPop_BM discountRef;
+
+    public GameObject Loading;
+
+    private float val = 150f;
+
+    public GameObject[] objectsType1;
+
+    public GameObject[] objectsType2;
+
+    public Transform upgradeCamPos;
+
+    public Transform trouserCamPos;
+
+    public Transform pantCamPos;
+
+    public Transform helmetPos;
+
+    public GameObject bikeObjectRef;
+
+    public GameObject set1;
+
+    public GameObject set2;
+
+    public GameObject bikeUpgradeEffect;
+
+    private Vector3 targPos = Vector3.zero;
+
+    private Vector3 targRotation = Vector3.zero;
+
+    public static int bikeUpgradeVisits = 0;
+
+    public static UpgradePage_BikeMaster instance;
+
+    private void OnEnable()
+    {
+        foreach (GameObject gameObject in objectsType1)
+        {
+            iTween.Stop(gameObject);
+            iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+            {
+             "y",
+             gameObject.transform.position.y + val,
+             "time",
+             1.5f,
+             "delay",
+             0f
+            }));
+        }
+        foreach (GameObject gameObject2 in objectsType2)
+        {
+            iTween.Stop(gameObject2);
+            iTween.MoveFrom(gameObject2, iTween.Hash(new object[]
+            {
+             "y",
+             gameObject2.transform.position.y - val,
+             "time",
+             1.5f,
+             "delay",
+             0f
+            }));
+        }
+
+        bikeUpgradeVisits++;
+        CheckForDiscount();
+    }
+
+    private void CheckForDiscount()
+    {
+        if (AdsManager.Instance.PackageDiscount && !UpgradeController_BM.IsAllBikesUnlocked())
+        {
+
+            if (PlayerPrefs.GetInt("FirstTimeOpen") == 0)
+            {
+                discountRef.AssignText("Share to support");
+                discountRef.Open();
+                bikeUpgradeVisits = 0;
+                PlayerPrefs.SetInt("FirstTimeOpen", 1);
+            }
+
+            if (bikeUpgradeVisits % 3 == 0)
+            {
+                bikeUpgradeVisits = 0;
+                discountRef.AssignText("Share to support");
+                discountRef.Open();
+            }
+        }
+    }
+
+    private void Awake()
+    {
+        instance = this;
+        base.gameObject.SetActive(false);
+    }
+
+    public void Close()
+    {
+        base.gameObject.SetActive(false);
+        set1.SetActive(true);
+        set2.SetActive(false);
+    }
+
+    public void Open()
+    {
+        base.gameObject.SetActive(true);
+        menuScriptRef.menuSet.SetActive(true);
+        set1.SetActive(false);
+        set2.SetActive(true);
+        UpdatePageStatus();
+    }
+
+    public void OpenLvlSelection()
+    {
+        Close();
+        BS_Menu.Obj.ShowLevels();
+    }
+
+    public void GotoLevel(GameObject Go = null)
+    {
+        if (Menu_BikeMaster.IsMultiPlayer || !upgradeCtrScriptRef.isItemLocked())
+        {
+            if (Go != null && Go.GetComponent<Collider>())
+            {
+                Go.GetComponent<Collider>().enabled = false;
+            }
+            Loading.SetActive(true);
+            loading.LoadTheLevel("InGameNew");
+        }
+    }
+
+    public void GotoLvlFromWC()
+    {
+        LevelsManager.levelToLoad = LevelSelection_BikeMaster.SelectedLevel - 1;
+        loading.LoadTheLevel("InGameNew");
+    }
+
+    public void moveCamTo(int i)
+    {
+        if (i == 1)
+        {
+            targPos = trouserCamPos.position;
+            targRotation = trouserCamPos.rotation.eulerAngles;
+        }
+        else if (i == 2)
+        {
+            targPos = helmetPos.position;
+            targRotation = helmetPos.rotation.eulerAngles;
+        }
+        else if (i == 3)
+        {
+            targPos = pantCamPos.position;
+            targRotation = pantCamPos.rotation.eulerAngles;
+        }
+        else
+        {
+            targPos = upgradeCamPos.position;
+            targRotation = upgradeCamPos.rotation.eulerAngles;
+        }
+        SetBikesRotation();
+        iTween.Stop(Camera.main.gameObject);
+        iTween.MoveTo(Camera.main.gameObject, iTween.Hash(new object[]
+        {
+             "position",
+             targPos,
+             "time",
+             1
+        }));
+        iTween.RotateTo(Camera.main.gameObject, iTween.Hash(new object[]
+        {
+             "rotation",
+             targRotation,
+             "time",
+             1
+        }));
+    }
+
+    public void SetBikesRotation()
+    {
+        iTween.Stop(bikeObjectRef);
+        if ((bool)SoundManager.obj)
+        {
+            SoundManager.obj.PlaySource1Clip(1, 0f);
+        }
+        bikeUpgradeEffect.SetActive(true);
+        Invoke("hidebikeEffect", 1f);
+    }
+
+    private void hidebikeEffect()
+    {
+        CancelInvoke("hidebikeEffect");
+        bikeUpgradeEffect.SetActive(false);
+    }
+
+    public void AnimateBikeObject()
+    {
+        Debug.Log((object)" bef Complete");
+        iTween.Stop(bikeObjectRef);
+        Invoke("completeAnim", 1.1f);
+    }
+
+    public void completeAnim()
+    {
+        iTween.Stop(bikeObjectRef);
+    }
+
+    public void backClose()
+    {
+        Close();
+        BS_Menu.Obj.ShowLevels();
+    }
+
+    public void UpdatePageStatus()
+    {
+        BackNavController.backfunctionEvent += checkBack;
+        if (!BackNavController.pageNavigationStr.Contains(string.Empty + name))
+        {
+            BackNavController.pageNavigationStr += "_" + name;
+            BackNavController.Instance.Checklist(base.gameObject);
+        }
+    }
+
+    private void checkBack()
+    {
+        if (base.gameObject.activeSelf)
+        {
+        }
+    }
+}

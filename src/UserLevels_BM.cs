@@ -1,0 +1,122 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UserLevels_BM : MonoBehaviour
+{
+    public Menu_BikeMaster menuScriptRef;
+
+    public SelectWorld_BM woldselectionRef;
+
+    public GameObject[] objectsType1;
+
+    public GameObject[] objectsType2;
+
+    public GameObject[] objectsType3;
+
+    public GameObject userLevelsPop;
+
+    public GameObject createPop1;
+
+    public GameObject createPop2;
+
+    public GameObject downloadPop;
+
+    public Scrollbar scroll;
+
+    public Scrollbar scroll2;
+
+    public SlidercreatelvlControlHorizontal userCreatedLvlsScriptRef;
+
+    private float val = 1000f;
+
+    private void OnEnable()
+    {
+    }
+
+    private void SetScrolValToStart()
+    {
+        scroll.value = 0f;
+        scroll2.value = 0f;
+    }
+
+    public void Close()
+    {
+        userLevelsPop.SetActive(false);
+    }
+
+    public void Open()
+    {
+        userLevelsPop.SetActive(true);
+        foreach (GameObject gameObject in objectsType1)
+        {
+            iTween.Stop(gameObject);
+            iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+            {
+             "y",
+             gameObject.transform.position.y + val,
+             "time",
+             1f,
+             "delay",
+             0f
+            }));
+        }
+        float num = 0.3f;
+        foreach (GameObject gameObject2 in objectsType2)
+        {
+            iTween.Stop(gameObject2);
+            iTween.ScaleFrom(gameObject2, iTween.Hash(new object[]
+            {
+             "Scale",
+             Vector3.zero,
+             "time",
+             0.5f,
+             "delay",
+             num
+            }));
+            num += 0.2f;
+        }
+        num = 0f;
+        foreach (GameObject gameObject3 in objectsType3)
+        {
+            iTween.Stop(gameObject3);
+            iTween.MoveFrom(gameObject3, iTween.Hash(new object[]
+            {
+             "y",
+             gameObject3.transform.position.y - val,
+             "time",
+             0.5f,
+             "delay",
+             num
+            }));
+            num += 0.3f;
+        }
+        Invoke("SetScrolValToStart", 0.5f);
+        Menu_BikeMaster.IsMultiPlayer = false;
+    }
+
+    public void OpenMenu()
+    {
+        Close();
+        menuScriptRef.Open(0f);
+    }
+
+    public void OpenWorldSelection()
+    {
+        Close();
+        woldselectionRef.Open();
+    }
+
+    public void OpenCreatedLvlPop()
+    {
+        Close();
+        createPop1.SetActive(true);
+        SlidercreatelvlControlHorizontal.mee.setCreatedItems();
+    }
+
+    public void OpenDownloadedLevels()
+    {
+        Close();
+        downloadPop.SetActive(true);
+        SliderControlHorizontal.mee.setDownloadedItems();
+    }
+}
