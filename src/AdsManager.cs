@@ -404,7 +404,7 @@ public class AdsManager : ReadXML {
 	{
 		//Showing Google play Sign In First Time
 		if (page == ReachedPage.Menu && !PlayerPrefs.HasKey("GameOpenedForFirstTime")) {
-			PlayGameServicesHandler.Instance.AuthenticateOrLogin(SignInEvent.None);
+			PlayGamesServices.Instance.AuthenticateOrLogin(SignInEvent.None);
 			PlayerPrefs.SetString("GameOpenedForFirstTime", "PlayedAlready");
 		}
 

@@ -117,7 +117,7 @@ public class GSConfig : MonoBehaviour
                 // Star thresholds map to achievement indices 6 to 9, after levels (0-1) and bikes
                 // (2-5). For example, 120 stars unlocks 6, 7 and 8 (30, 50 and 100 reached, 150
                 // not). Every reached threshold is sent again on each check.
-                PlayGameServicesHandler.Instance.UnlockAchievement(i + 6);
+                PlayGamesServices.Instance.UnlockAchievement(i + 6);
             }
         }
     }
@@ -133,14 +133,14 @@ public class GSConfig : MonoBehaviour
             {
                 // Bike thresholds map to achievement indices 2 to 5. A missing count defaults to 1
                 // bike.
-                PlayGameServicesHandler.Instance.UnlockAchievement(i + 2);
+                PlayGamesServices.Instance.UnlockAchievement(i + 2);
             }
         }
     }
 
     static void Unfinishedachievements(int Achno)
     {
-        PlayGameServicesHandler.Instance.UnlockAchievement(Achno);
+        PlayGamesServices.Instance.UnlockAchievement(Achno);
     }
 
     static void checkLevelsBasedAchievements()
@@ -150,7 +150,7 @@ public class GSConfig : MonoBehaviour
             if (PlayerPrefManager.getIntVal(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1], 1) >= achievementsLvls[ i])
             {
                 // Level thresholds map to indices 0 and 1 and count the selected world only.
-                PlayGameServicesHandler.Instance.UnlockAchievement(i);
+                PlayGamesServices.Instance.UnlockAchievement(i);
             }
         }
     }
@@ -158,24 +158,24 @@ public class GSConfig : MonoBehaviour
 
     public static void PushLeaderBoardScore(long score)
     {
-        PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(score, null);
+        PlayGamesServices.Instance.PushScoreToLeaderBoard(score, null);
     }
 
     public static void ShowAchievements()
     {
         // When signed out, this only starts sign-in and does not open the screen.
-        if (PlayGameServicesHandler.Instance.IsSignedIn())
-            PlayGameServicesHandler.Instance.ShowAcheivements();
+        if (PlayGamesServices.Instance.IsSignedIn())
+            PlayGamesServices.Instance.ShowAcheivements();
         else
-            PlayGameServicesHandler.Instance.AuthenticateOrLogin(SignInEvent.None);
+            PlayGamesServices.Instance.AuthenticateOrLogin(SignInEvent.None);
     }
 
     public static void ShowLeaderBoard()
     {
-        if (PlayGameServicesHandler.Instance.IsSignedIn())
-            PlayGameServicesHandler.Instance.ShowLeaderBoard(null);
+        if (PlayGamesServices.Instance.IsSignedIn())
+            PlayGamesServices.Instance.ShowLeaderBoard(null);
         else
-            PlayGameServicesHandler.Instance.AuthenticateOrLogin(SignInEvent.None);
+            PlayGamesServices.Instance.AuthenticateOrLogin(SignInEvent.None);
     }
 
     public static void ShowSavedGames()

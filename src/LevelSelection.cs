@@ -86,7 +86,7 @@ public class LevelSelection : MonoBehaviour {
 
         Close();
 
-        selectedWorld = woldNumber;
+        SelectWorld_BM.selectedWorld = woldNumber;
     }
 
    

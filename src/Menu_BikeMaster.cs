@@ -225,7 +225,7 @@ public class Menu_BikeMaster : MonoBehaviour
         GSConfig.ShowAchievements();
         // The flag is set only after the first attempt was made while signed out, so the poll can
         // show the screen again.
-        if(!PlayGameServicesHandler.Instance.IsSignedIn())
+        if(!PlayGamesServices.Instance.IsSignedIn())
         {
             signInFromAch = true;
         }
@@ -234,7 +234,7 @@ public class Menu_BikeMaster : MonoBehaviour
     public void showLBs()
     {
         GSConfig.ShowLeaderBoard();
-        if (!PlayGameServicesHandler.Instance.IsSignedIn())
+        if (!PlayGamesServices.Instance.IsSignedIn())
         {
             signInFromLB = true;
         }
@@ -246,7 +246,7 @@ public class Menu_BikeMaster : MonoBehaviour
         // Reschedules itself every 2.5 seconds, so the button skins keep following the sign-in
         // state for as long as this component runs.
         Invoke("changeSignInSkin", 2.5f);
-        if (PlayGameServicesHandler.Instance.IsSignedIn())
+        if (PlayGamesServices.Instance.IsSignedIn())
         {
             // Index 1 is the signed-in skin and index 0 the signed-out one, so each array needs
             // two sprites.

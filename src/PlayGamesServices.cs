@@ -68,6 +68,23 @@ public class PlayGamesServices : MonoBehaviour
 		}
 	}
 
+	// The engine's Social API has one leaderboard screen, so the id picks nothing.
+	public void ShowLeaderBoard (string leaderBoardId)
+	{
+		ShowLeaderBoard ();
+	}
+
+	// Signs in (an already signed-in player is reported at once), then opens the screen asked for.
+	public void AuthenticateOrLogin (SignInEvent signInEvent)
+	{
+		Social.localUser.Authenticate ((bool success) => {
+			if (success && signInEvent == SignInEvent.LeaderBoard)
+				ShowLeaderBoard ();
+			else if (success && signInEvent == SignInEvent.Achievement)
+				ShowAcheivements ();
+		});
+	}
+
 	public void ShowAcheivements ()
 	{
 		if (IsSignedIn ()) {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Menu_OLD : MonoBehaviour {
+public class Menu : MonoBehaviour {
 	private GUIText Cost;
 	private GUIText Earnedcash;
 	private GUITexture Buy;

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+// The log-in popup that Menu_BikeMaster.OpenLogInPop shows while the player is not logged in to
+// the social network.
+public class logInPage_BM : MonoBehaviour
+{
+    public void Open()
+    {
+        gameObject.SetActive(true);
+        UpdatePageStatus();
+    }
+
+    public void Close()
+    {
+        gameObject.SetActive(false);
+    }
+
+    public void backClose()
+    {
+        Close();
+    }
+
+    public void UpdatePageStatus()
+    {
+        if (!BackNavController.pageNavigationStr.Contains("" + name))
+        {
+            BackNavController.pageNavigationStr += "_" + name;
+            BackNavController.Instance.Checklist(gameObject);
+        }
+    }
+}
