@@ -10,6 +10,11 @@ public static partial class Scenes
 	{
 		EngineLoop.RegisterScene("Splash", Splash);
 		EngineLoop.RegisterScene("MainMenu", MainMenu);
+		EngineLoop.RegisterScene("InGameNew", InGameNew);
+		EngineLoop.RegisterScene("LevelEditor", LevelEditor);
+		EngineLoop.RegisterScene("LEVEL_USERS", LevelUsers);
+		EngineLoop.RegisterScene("Premenu", Premenu);
+		EngineLoop.RegisterScene("Menu", OldMenu);
 	}
 
 	static void Splash()
