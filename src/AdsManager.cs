@@ -152,7 +152,7 @@ public class AdsManager : ReadXML {
 
 	public void AddCoins (int addCoins, bool showToast = false)
 	{
-		int total = PlayerPrefs.GetInt (PlayerPrefManager.totalCoinsHave, 0);
+		int total = PlayerPrefs.GetInt (PlayerPrefManager.totalCoinsHave, StoreManager.totalCoins);
 		total += addCoins;
 		PlayerPrefs.SetInt (PlayerPrefManager.totalCoinsHave, total);
 		if (showToast && addCoins > 0) {

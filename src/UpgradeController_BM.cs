@@ -327,7 +327,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else if (currentSelection == selections[1])
         {
-            bikeUpgradeRef.current_jacketMenu = 1;
+            bikeUpgradeRef.current_jacketMenu = numb;
         }
         else if (currentSelection == selections[2])
         {
@@ -335,7 +335,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else if (currentSelection == selections[3])
         {
-            bikeUpgradeRef.current_pantMenu = 1;
+            bikeUpgradeRef.current_pantMenu = numb;
         }
         else if (currentSelection == selections[4])
         {
