@@ -35,6 +35,8 @@ public static class Program
 			case "trigger": Need(p[1]).SendMessage("OnTriggerEnter2D", ColliderOf(Need(p[2])), SendMessageOptions.DontRequireReceiver); EngineLoop.Step(); break;
 			case "collide": Need(p[1]).SendMessage("OnCollisionEnter2D", new Collision2D(ColliderOf(Need(p[2]))), SendMessageOptions.DontRequireReceiver); EngineLoop.Step(); break;
 			case "click": EngineLoop.Click(float.Parse(p[1], CultureInfo.InvariantCulture), float.Parse(p[2], CultureInfo.InvariantCulture)); break;
+			case "drag": float[] d = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray(); EngineLoop.Drag(d[0], d[1], d[2], d[3]); break;
+			case "type": EngineLoop.Type(line.Substring(4).Trim()); break;
 			case "key": EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
 			case "show": Show(Need(p[1]).transform, ""); break;
 			case "prefs": foreach (var kv in EngineLoop.Prefs) Console.WriteLine(kv.Key + " = " + kv.Value); break;

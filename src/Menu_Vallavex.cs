@@ -52,6 +52,12 @@ public class Menu_Vallavex : MonoBehaviour {
 		mee.Move(mee.userlvlPopup, mee.upY);
 	}
 
+	// The menu's user-levels button.
+	public void UserlvlButton()
+	{
+		userlvlUp();
+	}
+
 	public static void userlvlDown()
 	{
 		InUserlvlActive = false;

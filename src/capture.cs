@@ -36,6 +36,7 @@ public class capture : MonoBehaviour
         tex[Count].ReadPixels(new Rect(Screen.width / 4, 0, Screen.width / 1.75f, Screen.height/1.05f), 0, 0);
         tex[Count].Apply();
         Photosarray[Count] = tex[Count].EncodeToPNG();
+        Count++;
         }
         Debug.Log("Capturedata1>>>>>>>>>>>>>>>>>>>>>>>");
         

@@ -7,6 +7,8 @@
 //                                destroys, a pending scene load
 //   Run(seconds)                 frames for that much unscaled time
 //   Click(x, y) / PressKey(k)    a press frame then a release frame (mouse + touch / key)
+//   Type(text)                   one frame per character, in Input.inputString (GUI.TextField takes it)
+//   Drag(x1, y1, x2, y2)         a press, ten frames moving to the end point, a release (mouse + touch)
 //   NewAsset(name[, parent])     a prefab-like GameObject (or a child of one): no messages, not found,
 //                                kept over scene loads; Instantiate of it makes a live scene object
 //   RegisterPrefab(path, asset)  what Resources.Load(path) returns (kept by Reset)
@@ -102,6 +104,33 @@ namespace UnityEngine
 			Input.s_touches = new Touch[0];
 		}
 
+		public static void Drag(float x1, float y1, float x2, float y2)
+		{
+			Input.s_mousePosition = new Vector3(x1, y1, 0f);
+			Input.s_buttonDown = Input.s_button = true;
+			Input.SetTouch(TouchPhase.Began);
+			Step();
+			Input.s_buttonDown = false;
+			for (int i = 1; i <= 10; i++)
+			{
+				Input.s_mousePosition = new Vector3(x1 + (x2 - x1) * i / 10f, y1 + (y2 - y1) * i / 10f, 0f);
+				Input.SetTouch(TouchPhase.Moved, new Vector2((x2 - x1) / 10f, (y2 - y1) / 10f));
+				Step();
+			}
+			Input.s_button = false;
+			Input.s_buttonUp = true;
+			Input.SetTouch(TouchPhase.Ended);
+			Step();
+			Input.s_buttonUp = false;
+			Input.s_touches = new Touch[0];
+		}
+
+		public static void Type(string text)
+		{
+			foreach (char c in text) { Input.s_inputString = c.ToString(); Step(); }
+			Input.s_inputString = "";
+		}
+
 		public static void PressKey(KeyCode key)
 		{
 			Input.s_keyDown = Input.s_key = key;
@@ -128,6 +157,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			PlayerPrefs.Reset();
+			Social.Reset();
 			Resources.s_cache.Clear();
 			Application.s_levelName = ""; Application.s_level = -1;
 		}

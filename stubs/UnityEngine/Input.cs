@@ -1,4 +1,4 @@
-// Stand-in for the engine's Input: mouse, touches and keys as the host (EngineLoop.Click / PressKey) sets them.
+// Stand-in for the engine's Input: mouse, touches and keys as the host (EngineLoop.Click / Drag / PressKey) sets them.
 using System;
 
 namespace UnityEngine
@@ -26,6 +26,10 @@ namespace UnityEngine
 		internal static bool s_button, s_buttonDown, s_buttonUp;
 		internal static KeyCode s_key, s_keyDown, s_keyUp;
 		internal static Touch[] s_touches = new Touch[0];
+		internal static string s_inputString = "";
+
+		/// The characters typed this frame ('\b' for backspace).
+		public static string inputString { get { return s_inputString; } }
 
 		public static Vector3 mousePosition { get { return s_mousePosition; } }
 		public static bool GetMouseButton(int button) { return button == 0 && s_button; }
@@ -51,9 +55,9 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) { return 0f; }
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 
-		internal static void SetTouch(TouchPhase phase)
+		internal static void SetTouch(TouchPhase phase, Vector2 delta = default(Vector2))
 		{
-			var t = new Touch { fingerId = 0, position = new Vector2(s_mousePosition.x, s_mousePosition.y), phase = phase, tapCount = 1, deltaTime = EngineLoop.FrameTime };
+			var t = new Touch { fingerId = 0, position = new Vector2(s_mousePosition.x, s_mousePosition.y), deltaPosition = delta, phase = phase, tapCount = 1, deltaTime = EngineLoop.FrameTime };
 			s_touches = new[] { t };
 		}
 
@@ -63,6 +67,7 @@ namespace UnityEngine
 			s_button = s_buttonDown = s_buttonUp = false;
 			s_key = s_keyDown = s_keyUp = KeyCode.None;
 			s_touches = new Touch[0];
+			s_inputString = "";
 		}
 	}
 }

@@ -43,9 +43,11 @@ namespace UnityEngine
 			string full = Path.Combine(AppContext.BaseDirectory, "Resources", path.Replace('/', Path.DirectorySeparatorChar));
 			string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
 			if (!Directory.Exists(dir)) return null;
-			foreach (string f in Directory.GetFiles(dir, file + ".*"))
+			// The engine finds a resource whatever the case of its path; the asset keeps its file's name.
+			foreach (string f in Directory.GetFiles(dir, file + ".*", new EnumerationOptions { MatchCasing = MatchCasing.CaseInsensitive }))
 			{
-				if (Path.GetFileNameWithoutExtension(f) != file) continue;
+				if (!string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) continue;
+				file = Path.GetFileNameWithoutExtension(f);
 				string ext = Path.GetExtension(f).ToLowerInvariant();
 				if (Array.IndexOf(TextExts, ext) >= 0 && type.IsAssignableFrom(typeof(TextAsset)))
 					return new TextAsset(File.ReadAllBytes(f)) { name = file };
