@@ -294,6 +294,7 @@ public class BS_Menu : MonoBehaviour {
 		Menu_Set.SetActive (false);
 		Debug.Log ("LevelNo:="+LevelNo);
 		GameController.RateLevelNo = LevelNo;
+		LevelSelection_BikeMaster.SelectedLevel = LevelNo;
 		LevelsManager.levelToLoad = LevelNo-1;
 		Camera.GetComponent<Camera> ().fieldOfView = 41;
 		upgradeScriptRef.Open ();

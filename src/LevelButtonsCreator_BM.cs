@@ -51,7 +51,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
 
         if (SelectWorld_BM.selectedWorld == 1)
         {
-            unlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, totalLvls);
+            unlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, totalLvls);
         }
         else if (SelectWorld_BM.selectedWorld == 2)
         {

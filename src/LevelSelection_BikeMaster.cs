@@ -79,6 +79,8 @@ public class LevelSelection_BikeMaster : MonoBehaviour
         Debug.Log("SelectedLevel " + SelectedLevel + " stats " + levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock);
         if (levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock == 0)
         {
+            LevelsManager.levelToLoad = SelectedLevel - 1;
+            GameController.RateLevelNo = SelectedLevel;
             Close();
             upgradeScriptRef.Open();
         }

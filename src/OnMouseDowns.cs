@@ -37,6 +37,7 @@ public class OnMouseDowns : MonoBehaviour {
 
 		if (this.gameObject.name == "Wrld_Back") {
 			BS_Menu.Obj.ShowMenu ();
+			WolrdSelection.obj.Close ();
 			LevelSelection.obj.menuScriptRef.Open (0);
 		}
 		
