@@ -53,7 +53,7 @@ public class DailyBonusTimer : MonoBehaviour {
 			return val;
 		}
 
-		if(totaldiff.Minutes == 0 && totaldiff.Seconds == 0 && totaldiff.Hours == 0 && totaldiff.Days == 0)
+		if(!PlayerPrefs.HasKey(keyy)) // no saved time yet: the first day
 		{
 			val=daycoins[0];
 		}
@@ -77,7 +77,7 @@ public class DailyBonusTimer : MonoBehaviour {
 			return val;
 		}
 		
-		if(totaldiff.Minutes == 0 && totaldiff.Seconds == 0 && totaldiff.Hours == 0 && totaldiff.Days == 0)
+		if(!PlayerPrefs.HasKey(keyy)) // no saved time yet: the first day
 		{
 			PlayerPrefs.SetInt("DayKey",0);
 			val=daycoins[0];

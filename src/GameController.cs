@@ -219,6 +219,7 @@ public class GameController : MonoBehaviour
         {
             AchievementsUnlocker.instance.UnlockAchievement();
         }
+        RateLevelNo = LevelsManager.levelToLoad + 1; // the level played (a replay kept the last world offset)
         switch (SelectWorld_BM.selectedWorld)
         {
             case 1:

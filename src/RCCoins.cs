@@ -60,7 +60,7 @@ public class RCCoins : MonoBehaviour {
 			
 		}
 
-		if(ts.Minutes== 0 && ts.Seconds == 0 && ts.Hours == 0 && ts.Days == 0)
+		if(!PlayerPrefs.HasKey(keyy)) // no saved time yet: the first day
 		{
 			adding = daycoins[0];
 		}
@@ -89,7 +89,7 @@ public class RCCoins : MonoBehaviour {
 			
 		}
 		
-		if(ts.Minutes== 0 && ts.Seconds == 0 && ts.Hours == 0 && ts.Days == 0)
+		if(!PlayerPrefs.HasKey(keyy)) // no saved time yet: the first day
 		{
 			
 			PlayerPrefs.SetInt("BikeDay",0);

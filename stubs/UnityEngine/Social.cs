@@ -18,7 +18,7 @@ namespace UnityEngine
 	{
 		class LocalUser : ILocalUser
 		{
-			public bool authenticated { get; private set; }
+			public bool authenticated { get; internal set; }
 			public void Authenticate(Action<bool> callback)
 			{
 				if (!authenticated) Debug.Log("Social: signed in");
@@ -29,6 +29,7 @@ namespace UnityEngine
 
 		static readonly LocalUser s_user = new LocalUser();
 		public static ILocalUser localUser { get { return s_user; } }
+		internal static void Reset() { s_user.authenticated = false; }
 
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
