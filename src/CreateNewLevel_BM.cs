@@ -64,6 +64,7 @@ public class CreateNewLevel_BM : MonoBehaviour {
 
 		//Activate Selected Level
 		distanceBtns[0].interactable = false;
+		Menu.lvldistance = 1;
 		distanceBtns[1].interactable = true;
 		distanceBtns[2].interactable = true;
 	}

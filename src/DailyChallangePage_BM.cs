@@ -86,6 +86,7 @@ public class DailyChallangePage_BM : MonoBehaviour {
 	{
 		dailyTimerRef.ValidateDailyTime ();
 		isDailyChalLevelPlaying = true;
+		LevelParser.dialychallenge = true;
 		upgradeScriptRef.GotoLvlFromWC();
 	}
 }

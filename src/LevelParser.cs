@@ -85,6 +85,7 @@ public class LevelParser : MonoBehaviour  {
 		}else{
 			ShowLoading();
 			Debug.Log("started loading Serverrrrr level xml....w8");
+			readDataOneLevelready();
 		}
 	}
 	void ShowLoading(){
@@ -94,7 +95,24 @@ public class LevelParser : MonoBehaviour  {
 		loadingscreen.gameObject.SetActive(false);
 	}
 	public  void readDataOneLevelready(){
+		string xml = LevelsServer.Download(levelpath);
+		HideLoading();
+		if(xml == null){
+			print("no level with code "+levelpath);
+			return;
+		}
+		XmlDocument xmlDoc = new XmlDocument();
+		xmlDoc.XmlResolver = null;
+		xmlDoc.LoadXml(xml);
+		StartCoroutine(hitCountPlay(levelpath));
+		parseLevelXMAndLCreateObjs(xmlDoc);
 	}   
+
+	// The editor (editing a level) and the user-level scene are built from the parsed level.
+	void OnLevelWasLoaded(int level){
+		if(Application.loadedLevelName == (prevCreated.lvledit ? "LevelEditor" : "LEVEL_USERS"))
+			loadMyObjectsAfterSceneLoad();
+	}
 
 	void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc){
 		print("level loaded and skyno before=="+Menu.skyboxnumber);
@@ -164,8 +182,8 @@ public class LevelParser : MonoBehaviour  {
 
 			user = user.Replace (" ", string.Empty);
 		
-		UploadError=false;
-		Uploaddone = false;
+		Uploaddone = LevelsServer.Publish(_FileName, XmlizedString, user);
+		UploadError = !Uploaddone;
 
 	}
 
@@ -299,6 +317,7 @@ public class LevelParser : MonoBehaviour  {
 
 	
 	 void Update () {
+		if(Input.GetMouseButtonDown(0)) forerrorpop(Input.mousePosition);
 		UpdateMeForUpLoadxMLParse();
         if (dialychallenge)
         {
@@ -329,6 +348,7 @@ public class LevelParser : MonoBehaviour  {
             }
             // No zero padding, so five hours, three minutes and seven seconds shows as "5:3:7".
             timedis =  hou.ToString() + ":" + min.ToString() + ":" + Mathf.Floor(sec);
+            displaytimer.text = timedis;
 		
 
 		}
@@ -418,12 +438,11 @@ public class LevelParser : MonoBehaviour  {
 			// Keeps the text before the first dot, e.g. "123456.xml" becomes "123456".
 			lvl = lvl.Split('.')[0];
 		}
-		WWW www;
-		www = new WWW(countPlayedURL+lvl);
+		int plays = LevelsServer.CountPlay(lvl);
 		Debug.Log("play count incrementor"+lvl);
 		
-		yield return www;
-		if(www.error == null){
+		yield return null;
+		if(plays >= 0){
 			print("added play count +++");
 			 
 		}

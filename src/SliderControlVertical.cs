@@ -14,7 +14,7 @@ public class SliderControlVertical : MonoBehaviour
     float maxXLimit = 0.4f;
     float outspeed = 0f;
     bool directclick;
-    public static int currentSlectedTab = 0;
+    public static int currentSlectedTab = 1;
     public static SliderControlVertical mee;
     public Text headTxt, dataErrorText;
     GameObject[] iconArray;

@@ -19,7 +19,7 @@ public class UserLevel_BM : MonoBehaviour
         levelNameString = voo.levelname;
         Name.text = voo.uname;
         totalPlays.text = "Plays   " + voo.played;
-        if (PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(voo.levelname))
+        if (PlayerPrefs.GetString("ulevelss", string.Empty).Contains(voo.levelname))
         {
             tick.SetActive(true);
         }

@@ -31,6 +31,7 @@ public class UserLevels_BM : MonoBehaviour
 
     private void OnEnable()
     {
+        prevCreated.lvledit = false;
     }
 
     private void SetScrolValToStart()
