@@ -38,6 +38,7 @@ public static class Program
 			case "drag": float[] d = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray(); EngineLoop.Drag(d[0], d[1], d[2], d[3]); break;
 			case "type": EngineLoop.Type(line.Substring(4).Trim()); break;
 			case "key": EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
+			case "pause": EngineLoop.Pause(bool.Parse(p[1])); EngineLoop.Step(); break;
 			case "show": Show(Need(p[1]).transform, ""); break;
 			case "prefs": foreach (var kv in EngineLoop.Prefs) Console.WriteLine(kv.Key + " = " + kv.Value); break;
 			default: Console.WriteLine("! unknown command: " + p[0]); break;
