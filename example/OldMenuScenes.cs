@@ -12,8 +12,7 @@ public static partial class Scenes
 		MainCamera();
 		Add<Premenu>().gameObject.AddComponent<AudioSource>();
 		Gui("Title", null, 0.5f, 0.6f, 400, 120).color = new Color(0.5f, 0.5f, 0.5f, 0f);
-		Add<GUIText>("CountDowntimer");
-		Add<LevelParser>().spublishStyle = new GUIStyle();
+		KeptLevelParser();
 		Fill();
 	}
 

@@ -27,6 +27,7 @@ public static partial class Scenes
 		Add<PlayGamesServices>();
 		Add<LanguageHandler>();
 		Add<languageSetup>();
+		KeptLevelParser();
 		Fill();
 	}
 

@@ -1,6 +1,7 @@
 // Runs the game as the example host joins it: a fresh engine and the game's static state as at start,
 // the host's scene builders, and the host's typed commands. The log goes to Log.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -32,7 +33,14 @@ public abstract class GameTest : IDisposable
 		Console.SetOut(Log);
 	}
 
-	static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+	static object Copy(object v)
+	{
+		if (v is Array a) return a.Clone();
+		if (!(v is IList l) || v.GetType().GetConstructor(Type.EmptyTypes) == null) return v;
+		IList c = (IList)Activator.CreateInstance(v.GetType());
+		foreach (object o in l) c.Add(o);
+		return c;
+	}
 
 	protected void Start(string scene, float seconds = 0) { EngineLoop.LoadScene(scene); EngineLoop.Run(seconds); }
 	protected void Do(params string[] commands) { foreach (string c in commands) Program.Run(c); }

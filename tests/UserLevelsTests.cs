@@ -16,10 +16,6 @@ public class UserLevelsTests : GameTest, IDisposable
 		Environment.SetEnvironmentVariable("LEVELS_SERVER_DIR", null);
 		if (Directory.Exists(server)) Directory.Delete(server, true);
 		else if (File.Exists(server)) File.Delete(server);
-		// Lists the game keeps in static fields (GameTest restores fields, not their contents).
-		MironoJsonListParser.AllUserLevelsList.Clear();
-		MainView.allobjs.Clear();
-		RTController.InventortList.Clear();
 		base.Dispose();
 	}
 
