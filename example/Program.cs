@@ -33,7 +33,11 @@ public static class Program
 			case "wait": EngineLoop.Run(float.Parse(p[1], CultureInfo.InvariantCulture)); break;
 			case "send": Send(p[1], p[2], p.Length > 3 ? ParseArg(p[3]) : null); EngineLoop.Step(); break;
 			case "trigger": Need(p[1]).SendMessage("OnTriggerEnter2D", ColliderOf(Need(p[2])), SendMessageOptions.DontRequireReceiver); EngineLoop.Step(); break;
-			case "collide": Need(p[1]).SendMessage("OnCollisionEnter2D", new Collision2D(ColliderOf(Need(p[2]))), SendMessageOptions.DontRequireReceiver); EngineLoop.Step(); break;
+			case "collide":
+				GameObject other = Need(p[2]);
+				Need(p[1]).SendMessage("OnCollisionEnter2D", new Collision2D(ColliderOf(other)), SendMessageOptions.DontRequireReceiver);
+				Need(p[1]).SendMessage("OnCollisionEnter", new Collision(other.GetComponent<Collider>() ?? other.AddComponent<Collider>()), SendMessageOptions.DontRequireReceiver);
+				EngineLoop.Step(); break;
 			case "click": EngineLoop.Click(float.Parse(p[1], CultureInfo.InvariantCulture), float.Parse(p[2], CultureInfo.InvariantCulture)); break;
 			case "drag": float[] d = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray(); EngineLoop.Drag(d[0], d[1], d[2], d[3]); break;
 			case "type": EngineLoop.Type(line.Substring(4).Trim()); break;
@@ -60,7 +64,8 @@ public static class Program
 		return s;
 	}
 
-	/// A button press: calls METHOD on every component of the object that has it, active or not.
+	/// A button press: calls METHOD on every component of the object that has it, active or not, else
+	/// on the object itself (a button that shows or hides it: SetActive true/false).
 	public static void Send(string obj, string method, object arg)
 	{
 		bool found = false;
@@ -77,7 +82,8 @@ public static class Program
 				found = true;
 				break;
 			}
-		if (!found) Console.WriteLine("! " + obj + " has no " + method);
+		if (!found && method == "SetActive" && arg is bool on) Need(obj).SetActive(on);
+		else if (!found) Console.WriteLine("! " + obj + " has no " + method);
 	}
 
 	static Collider2D ColliderOf(GameObject go)

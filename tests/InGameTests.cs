@@ -54,8 +54,7 @@ public class InGameTests : GameTest
 		Assert.True(Find("Circle").transform.position.x > 62);
 		Assert.True(Find("RCamFollow").transform.position.y > 3.5f);
 
-		Find("Bikejump").SendMessage("OnCollisionEnter", new Collision(Find("bike3d_col").AddComponent<Collider>()));
-		Do("wait 1");
+		Do("collide Bikejump bike3d_col", "wait 1");
 		Assert.True(Find("bike3d_col").GetComponent<Rigidbody>().velocity.y > 100);
 	}
 
@@ -131,7 +130,7 @@ public class InGameTests : GameTest
 		Assert.False(Find("Pause_BikeMaster").activeSelf || BikeUpgrade.IsGamePaused);
 		Assert.Equal(1, Time.timeScale);
 
-		Do("send Ingameexit OnEnable"); // the exit button shows the page
+		Do("send Ingameexit SetActive true"); // the exit button shows the page
 		Assert.Equal(0, Time.timeScale);
 		Do("send Ingameexit GotoMenu", "wait 1");
 		Assert.False(Find("Ingameexit").activeSelf);
