@@ -9,11 +9,7 @@ namespace UnityEngine
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 
 		public static void Log(object message) { Console.WriteLine(Text(message)); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + Text(message)); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + Text(message)); }
-		public static void LogError(object message, Object context) { LogError(message); }
 
 		// One line: the exception, its message and the game method it came from.
 		public static void LogException(Exception exception)
@@ -30,7 +26,6 @@ namespace UnityEngine
 			}
 			Console.WriteLine("Error: " + exception.GetType().Name + ": " + exception.Message + at);
 		}
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
 
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 	}

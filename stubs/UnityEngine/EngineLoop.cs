@@ -13,10 +13,10 @@
 //                                kept over scene loads; Instantiate of it makes a live scene object
 //   RegisterPrefab(path, asset)  what Resources.Load(path) returns (kept by Reset)
 //   Pause(paused)                OnApplicationPause(paused) to every active MonoBehaviour
-//   SetScreen(w, h), SetInternet(bool)   screen size; what Application.internetReachability says
+//   SetScreen(w, h)              screen size
 //   Reset()                      destroy every object and asset but registered prefabs; clear PlayerPrefs
 //                                in memory, time, input, timeScale, the pending scene load
-//   AllObjects, Roots, FindAny   scene objects (active or not, kept ones included, no assets); Prefs
+//   AllObjects, FindAny          scene objects (active or not, kept ones included, no assets); Prefs
 //   FrameTime                    the unscaled frame step (1/30 s)
 using System;
 using System.Collections;
@@ -42,7 +42,7 @@ namespace UnityEngine
 		static int s_building;
 		static float s_fixedAccum;
 
-		class InvokeEntry { public MonoBehaviour owner; public string name; public float at, repeat; }
+		class InvokeEntry { public MonoBehaviour owner; public string name; public float at; }
 
 		// ---- Host API ----
 		public static void RegisterScene(string name, Action build)
@@ -59,18 +59,10 @@ namespace UnityEngine
 			return go;
 		}
 		public static void SetScreen(int width, int height) { Screen.s_width = width; Screen.s_height = height; }
-		public static void SetInternet(bool reachable)
-		{
-			Application.s_reachability = reachable ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
-		}
 
 		public static IEnumerable<GameObject> AllObjects
 		{
 			get { foreach (GameObject go in s_objects.ToArray()) if (!go.m_destroyed && !go.IsAsset) yield return go; }
-		}
-		public static IEnumerable<GameObject> Roots
-		{
-			get { foreach (GameObject go in AllObjects) if (go.m_transform.m_parent == null) yield return go; }
 		}
 		public static IEnumerable<KeyValuePair<string, object>> Prefs { get { return PlayerPrefs.All; } }
 		public static GameObject FindAny(string name)
@@ -94,11 +86,11 @@ namespace UnityEngine
 		{
 			Input.s_mousePosition = new Vector3(x, y, 0f);
 			Input.s_buttonDown = Input.s_button = true;
-			Input.SetTouch(TouchPhase.Began);
+			Input.SetTouch();
 			Step();
 			Input.s_buttonDown = Input.s_button = false;
 			Input.s_buttonUp = true;
-			Input.SetTouch(TouchPhase.Ended);
+			Input.SetTouch();
 			Step();
 			Input.s_buttonUp = false;
 			Input.s_touches = new Touch[0];
@@ -108,18 +100,18 @@ namespace UnityEngine
 		{
 			Input.s_mousePosition = new Vector3(x1, y1, 0f);
 			Input.s_buttonDown = Input.s_button = true;
-			Input.SetTouch(TouchPhase.Began);
+			Input.SetTouch();
 			Step();
 			Input.s_buttonDown = false;
 			for (int i = 1; i <= 10; i++)
 			{
 				Input.s_mousePosition = new Vector3(x1 + (x2 - x1) * i / 10f, y1 + (y2 - y1) * i / 10f, 0f);
-				Input.SetTouch(TouchPhase.Moved, new Vector2((x2 - x1) / 10f, (y2 - y1) / 10f));
+				Input.SetTouch();
 				Step();
 			}
 			Input.s_button = false;
 			Input.s_buttonUp = true;
-			Input.SetTouch(TouchPhase.Ended);
+			Input.SetTouch();
 			Step();
 			Input.s_buttonUp = false;
 			Input.s_touches = new Touch[0];
@@ -133,12 +125,10 @@ namespace UnityEngine
 
 		public static void PressKey(KeyCode key)
 		{
-			Input.s_keyDown = Input.s_key = key;
+			Input.s_keyDown = key;
 			Step();
-			Input.s_keyDown = Input.s_key = KeyCode.None;
-			Input.s_keyUp = key;
+			Input.s_keyDown = KeyCode.None;
 			Step();
-			Input.s_keyUp = KeyCode.None;
 		}
 
 		public static void Pause(bool paused)
@@ -278,7 +268,7 @@ namespace UnityEngine
 				else
 				{
 					if (mb.m_onEnabled) { mb.m_onEnabled = false; Message(mb, "OnDisable"); }
-					if (!Live(mb)) StopCoroutines(mb, c => true);
+					if (!Live(mb)) StopCoroutines(mb);
 				}
 			}
 		}
@@ -340,7 +330,7 @@ namespace UnityEngine
 		static void Forget(MonoBehaviour mb)
 		{
 			s_behaviours.Remove(mb);
-			StopCoroutines(mb, c => true);
+			StopCoroutines(mb);
 			s_invokes.RemoveAll(i => i.owner == mb);
 		}
 
@@ -363,11 +353,11 @@ namespace UnityEngine
 				if (m.GetParameters().Length == 0) { Run(mb, m, null, name); return; }
 		}
 
-		// Calls a method by name with 0 or 1 argument and returns its result (for StartCoroutine(name)).
-		internal static object CallForRoutine(MonoBehaviour mb, string name, object arg, bool hasArg)
+		// Calls a method by name with no argument and returns its result (for StartCoroutine(name)).
+		internal static object CallForRoutine(MonoBehaviour mb, string name)
 		{
 			bool found;
-			return Call(mb, name, arg, hasArg, out found, false);
+			return Call(mb, name, null, false, out found, false);
 		}
 
 		// Calls a method by name with 0 or 1 argument; found tells whether a method took the call.
@@ -407,7 +397,7 @@ namespace UnityEngine
 			object r;
 			try { r = m.Invoke(mb, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); return null; }
-			if (name != null && r is IEnumerator routine && !mb.m_destroyed) StartCoroutine(mb, routine, name);
+			if (name != null && r is IEnumerator routine && !mb.m_destroyed) StartCoroutine(mb, routine);
 			return r;
 		}
 
@@ -430,20 +420,19 @@ namespace UnityEngine
 		}
 
 		// ---- Invoke timers (scaled time) ----
-		internal static void AddInvoke(MonoBehaviour mb, string name, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour mb, string name, float time)
 		{
-			s_invokes.Add(new InvokeEntry { owner = mb, name = name, at = Time.time + Math.Max(0f, time), repeat = repeat });
+			s_invokes.Add(new InvokeEntry { owner = mb, name = name, at = Time.time + Math.Max(0f, time) });
 		}
 		internal static void CancelInvokes(MonoBehaviour mb, string name) { s_invokes.RemoveAll(i => i.owner == mb && (name == null || i.name == name)); }
-		internal static bool IsInvoking(MonoBehaviour mb, string name) { return s_invokes.Exists(i => i.owner == mb && (name == null || i.name == name)); }
 
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry e in s_invokes.ToArray())
 			{
 				if (e.at > Time.time + 1e-4f || !s_invokes.Contains(e)) continue;
-				if (e.repeat > 0f) e.at += e.repeat; else s_invokes.Remove(e);
-				if (e.owner.m_destroyed) { s_invokes.Remove(e); continue; }
+				s_invokes.Remove(e);
+				if (e.owner.m_destroyed) continue;
 				bool found;
 				Call(e.owner, e.name, null, false, out found);
 				if (!found) Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.name + " couldn't be called.");
@@ -451,7 +440,7 @@ namespace UnityEngine
 		}
 
 		// ---- Coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) throw new NullReferenceException("routine is null");
 			if (mb.m_destroyed || !mb.m_gameObject.activeInHierarchy || mb.m_gameObject.IsAsset)
@@ -459,16 +448,16 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { m_owner = mb, m_routine = routine, m_methodName = methodName };
+			var co = new Coroutine { m_owner = mb, m_routine = routine };
 			s_coroutines.Add(co);
 			Advance(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> which)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine c in s_coroutines.ToArray())
-				if (c.m_owner == mb && which(c)) { c.m_done = true; s_coroutines.Remove(c); }
+				if (c.m_owner == mb) { c.m_done = true; s_coroutines.Remove(c); }
 		}
 
 		static void Advance(Coroutine co)
@@ -480,7 +469,7 @@ namespace UnityEngine
 			object y = co.m_routine.Current;
 			co.m_yieldFrame = Time.frameCount;
 			if (y is WaitForSeconds w) co.m_resumeAt = Time.time + w.m_seconds;
-			else if (y is IEnumerator nested) y = StartCoroutine(co.m_owner, nested, null);
+			else if (y is IEnumerator nested) y = StartCoroutine(co.m_owner, nested);
 			co.m_wait = y;
 		}
 

@@ -18,11 +18,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { EngineLoop.Activate(this); }
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components) EngineLoop.Attach(this, EngineLoop.NewComponent(t));
-			EngineLoop.Activate(this);
-		}
 		internal GameObject(string name, bool quiet)
 		{
 			m_name = name;
@@ -59,20 +54,12 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() { foreach (Component c in m_components) if (c is T t) return t; return default(T); }
 		public Component GetComponent(Type type) { foreach (Component c in m_components) if (type.IsInstanceOfType(c)) return c; return null; }
-		public Component GetComponent(string type) { foreach (Component c in m_components) if (c.GetType().Name == type) return c; return null; }
 		public T[] GetComponents<T>() { var l = new List<T>(); foreach (Component c in m_components) if (c is T t) l.Add(t); return l.ToArray(); }
-		public Component[] GetComponents(Type type) { var l = new List<Component>(); foreach (Component c in m_components) if (type.IsInstanceOfType(c)) l.Add(c); return l.ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
-		}
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			var l = new List<Component>(); Collect(this, type, includeInactive, l);
-			return l.Count > 0 ? l[0] : null;
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -81,21 +68,11 @@ namespace UnityEngine
 			var r = new T[l.Count]; for (int i = 0; i < r.Length; i++) r[i] = (T)(object)l[i];
 			return r;
 		}
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-		{
-			var l = new List<Component>(); Collect(this, type, includeInactive, l); return l.ToArray();
-		}
 		static void Collect(GameObject go, Type type, bool includeInactive, List<Component> into)
 		{
 			if (!includeInactive && !go.activeInHierarchy) return;
 			foreach (Component c in go.m_components) if (type.IsInstanceOfType(c)) into.Add(c);
 			foreach (Transform ch in go.m_transform.m_children) Collect(ch.m_gameObject, type, includeInactive, into);
-		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = m_transform; t != null; t = t.m_parent)
-				if (t.m_gameObject.activeInHierarchy) { T c = t.m_gameObject.GetComponent<T>(); if (c != null) return c; }
-			return default(T);
 		}
 
 		// ---- Messages ----
@@ -103,18 +80,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { EngineLoop.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { EngineLoop.Send(this, methodName, null, false, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { EngineLoop.Send(this, methodName, value, true, options); }
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, false, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, true, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, false, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { BroadcastMessage(methodName, parameter, true, options); }
-		void BroadcastMessage(string methodName, object arg, bool hasArg, SendMessageOptions options)
-		{
-			var gos = new List<GameObject>();
-			foreach (Transform t in GetComponentsInChildren<Transform>()) gos.Add(t.m_gameObject);
-			bool any = false;
-			foreach (GameObject g in gos) any |= EngineLoop.Send(g, methodName, arg, hasArg, SendMessageOptions.DontRequireReceiver);
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
 
 		// ---- Finds (active scene objects) ----
 		public static GameObject Find(string name)
@@ -133,18 +98,6 @@ namespace UnityEngine
 				if (i < 0 || parts[i] == "" && i == 0 && t.m_parent == null) return go;
 			}
 			return null;
-		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in EngineLoop.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) return go;
-			return null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			var l = new List<GameObject>();
-			foreach (GameObject go in EngineLoop.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) l.Add(go);
-			return l.ToArray();
 		}
 	}
 }

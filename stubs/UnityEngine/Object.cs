@@ -20,8 +20,6 @@ namespace UnityEngine
 			set { Component c = this as Component; if (c != null && !ReferenceEquals(c.m_gameObject, null)) c.m_gameObject.m_name = value; else m_name = value; }
 		}
 
-		public int GetInstanceID() { return m_id; }
-
 		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 		public static bool operator ==(Object a, Object b)
@@ -35,18 +33,12 @@ namespace UnityEngine
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		// ---- Instantiate ----
-		public static Object Instantiate(Object original) { return Clone(original, null, false, null, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null, null); }
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, position, rotation); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, false, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false, null, null); }
-		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object { return (T)Clone(original, parent, instantiateInWorldSpace, null, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, null, false, position, rotation); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Clone(original, parent, false, position, rotation); }
+		public static Object Instantiate(Object original) { return Clone(original, null, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation); }
 
-		static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? pos, Quaternion? rot)
+		static Object Clone(Object original, Vector3? pos, Quaternion? rot)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			Component comp = original as Component;
@@ -59,17 +51,10 @@ namespace UnityEngine
 				return copy;
 			}
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-			Transform src = go.transform;
 			GameObject root = CloneTree(go, map);
 			Transform rt = root.transform;
 			rt.m_parent = null;
 			if (pos.HasValue) { rt.m_localPosition = pos.Value; rt.m_localRotation = rot.Value; rt.m_hintValid = false; }
-			if (parent != null)
-			{
-				if (pos.HasValue) rt.SetParentRaw(parent, true);
-				else if (worldSpace) { rt.m_localPosition = src.position; rt.m_localRotation = src.rotation; rt.m_localScale = src.lossyScale; rt.SetParentRaw(parent, true); }
-				else rt.SetParentRaw(parent, false);
-			}
 			root.m_name = go.m_name + "(Clone)";
 			foreach (var pair in map) CopyFields(pair.Key, pair.Value, map);
 			EngineLoop.Activate(root);
@@ -161,11 +146,6 @@ namespace UnityEngine
 			if (IsNull(obj)) return;
 			EngineLoop.DestroyLater(obj, t);
 		}
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			if (!IsNull(obj)) EngineLoop.DestroyNow(obj);
-		}
 		public static void DontDestroyOnLoad(Object target)
 		{
 			if (IsNull(target)) return;
@@ -180,18 +160,10 @@ namespace UnityEngine
 			foreach (Object o in EngineLoop.FindObjects(type)) return o;
 			return null;
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			var list = new List<T>();
-			foreach (Object o in EngineLoop.FindObjects(typeof(T))) list.Add((T)o);
-			return list.ToArray();
-		}
-		public static Object[] FindObjectsOfType(Type type) { return new List<Object>(EngineLoop.FindObjects(type)).ToArray(); }
 	}
 
 	public class MissingReferenceException : Exception
 	{
-		public MissingReferenceException() { }
 		public MissingReferenceException(string message) : base(message) { }
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the engine's fonts and world-space text: they hold their values; nothing is drawn.
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { MiddleRight = 5 }
 
 	public class Font : Object
 	{

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
 		public static float time { get { return s_time; } }
 		public static float unscaledTime { get { return s_unscaledTime; } }
-		public static float realtimeSinceStartup { get { return s_unscaledTime; } }
 		public static int frameCount { get { return s_frameCount; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale

@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			m_task = Task.Run(async () =>
 			{
 				try
@@ -30,10 +29,8 @@ namespace UnityEngine
 			});
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return m_task.IsCompleted; } }
 		public string error { get { return isDone ? m_error : null; } }
-		public byte[] bytes { get { return isDone ? m_bytes : new byte[0]; } }
 		public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(m_bytes) : ""; } }
 		public override bool keepWaiting { get { return !isDone; } }
 	}
