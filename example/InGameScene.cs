@@ -41,6 +41,7 @@ public static partial class Scenes
 		bike.righthand = RiderLimb("righthand", bike.Hipp);
 		bike.lefthand = RiderLimb("lefthand", bike.Hipp);
 		bike.bike3d_col = Obj("bike3d_col", set);
+		bike.bike3d_col.layer = 8; // the bike's layer, which the lifts know it by
 		bike.bike3d_col.AddComponent<Rigidbody>();
 		BikeUpgrade up = Add<BikeUpgrade>();
 		up.bike = bike;

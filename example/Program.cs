@@ -38,6 +38,7 @@ public static class Program
 				Need(p[1]).SendMessage("OnCollisionEnter2D", new Collision2D(ColliderOf(other)), SendMessageOptions.DontRequireReceiver);
 				Need(p[1]).SendMessage("OnCollisionEnter", new Collision(other.GetComponent<Collider>() ?? other.AddComponent<Collider>()), SendMessageOptions.DontRequireReceiver);
 				EngineLoop.Step(); break;
+			case "leave": Need(p[1]).SendMessage("OnCollisionExit", new Collision(Need(p[2]).GetComponent<Collider>() ?? Need(p[2]).AddComponent<Collider>()), SendMessageOptions.DontRequireReceiver); EngineLoop.Step(); break;
 			case "click": EngineLoop.Click(float.Parse(p[1], CultureInfo.InvariantCulture), float.Parse(p[2], CultureInfo.InvariantCulture)); break;
 			case "drag": float[] d = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray(); EngineLoop.Drag(d[0], d[1], d[2], d[3]); break;
 			case "type": EngineLoop.Type(line.Substring(4).Trim()); break;

@@ -56,6 +56,11 @@ public class InGameTests : GameTest
 
 		Do("collide Bikejump bike3d_col", "wait 1");
 		Assert.True(Find("bike3d_col").GetComponent<Rigidbody>().velocity.y > 100);
+
+		Vector3 lift = Find("Lift").transform.position;
+		Find("Lift").transform.position = lift + Vector3.up * 5;
+		Do("leave Disablelift bike3d_col", "wait 10.5");
+		Assert.Equal(lift, Find("Lift").transform.position);
 	}
 
 	[Fact]
