@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Back key (Escape): pages add their name to pageNavigationStr and register with Checklist when
-// they open; a back press raises backfunctionEvent and sends backClose to the newest registered
+// Back key (Escape): pages register with Checklist when they open (their name goes into
+// pageNavigationStr once); a back press raises backfunctionEvent and sends backClose to the newest registered
 // page that is still active. One per scene; a new scene starts with an empty list.
 public class BackNavController : MonoBehaviour
 {
@@ -34,8 +34,10 @@ public class BackNavController : MonoBehaviour
 
     public void Checklist(GameObject page)
     {
-        pages.Remove(page);
-        pages.Add(page);
+        if (!pages.Contains(page))
+            pages.Add(page);
+        if (!pageNavigationStr.Contains("" + page.name))
+            pageNavigationStr += "_" + page.name;
     }
 
     void Update()

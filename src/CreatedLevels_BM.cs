@@ -20,7 +20,7 @@ public class CreatedLevels_BM : MonoBehaviour
 	{
 		gameObject.SetActive(true);
 		SlidercreatelvlControlHorizontal.mee.setCreatedItems();
-		UpdatePageStatus();
+		BackNavController.Instance.Checklist(gameObject);
 	}
 
 	public void Close()
@@ -43,19 +43,5 @@ public class CreatedLevels_BM : MonoBehaviour
 	public void backClose()
 	{
 		Back();
-	}
-
-	public void UpdatePageStatus()
-	{
-		BackNavController.backfunctionEvent += checkBack;
-		if (!BackNavController.pageNavigationStr.Contains("" + name))
-		{
-			BackNavController.pageNavigationStr += "_" + name;
-			BackNavController.Instance.Checklist(gameObject);
-		}
-	}
-
-	void checkBack()
-	{
 	}
 }

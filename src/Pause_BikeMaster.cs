@@ -18,7 +18,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 		Uicontrolobj.SetActive(false);
 		BikeUpgrade.IsGamePaused = true;
 		Time.timeScale = 0;
-		UpdatePageStatus();
+		BackNavController.Instance.Checklist(gameObject);
 	}
 
 	public void Close()
@@ -33,14 +33,5 @@ public class Pause_BikeMaster : MonoBehaviour {
 	public void backClose()
 	{
 		Close();
-	}
-
-	public void UpdatePageStatus()
-	{
-		if(!BackNavController.pageNavigationStr.Contains(""+gameObject.name))
-		{
-			BackNavController.pageNavigationStr+="_"+gameObject.name;
-			BackNavController.Instance.Checklist(gameObject);
-		}
 	}
 }

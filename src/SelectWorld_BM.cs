@@ -22,7 +22,7 @@ public class SelectWorld_BM : MonoBehaviour
         {
             worldLocks[i].SetActive(i + 1 > unlocked);
         }
-        UpdatePageStatus();
+        BackNavController.Instance.Checklist(gameObject);
     }
 
     public void Close()
@@ -50,14 +50,5 @@ public class SelectWorld_BM : MonoBehaviour
     public void backClose()
     {
         OpenMenu();
-    }
-
-    public void UpdatePageStatus()
-    {
-        if (!BackNavController.pageNavigationStr.Contains("" + name))
-        {
-            BackNavController.pageNavigationStr += "_" + name;
-            BackNavController.Instance.Checklist(gameObject);
-        }
     }
 }

@@ -8,7 +8,7 @@ public class Settings_BikeMaster : MonoBehaviour
     public void Open()
     {
         gameObject.SetActive(true);
-        UpdatePageStatus();
+        BackNavController.Instance.Checklist(gameObject);
     }
 
     public void Close()
@@ -25,14 +25,5 @@ public class Settings_BikeMaster : MonoBehaviour
     public void backClose()
     {
         OpenMenu();
-    }
-
-    public void UpdatePageStatus()
-    {
-        if (!BackNavController.pageNavigationStr.Contains("" + name))
-        {
-            BackNavController.pageNavigationStr += "_" + name;
-            BackNavController.Instance.Checklist(gameObject);
-        }
     }
 }

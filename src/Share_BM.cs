@@ -13,7 +13,7 @@ public class Share_BM : MonoBehaviour
         {
             dynmaicText.text = AdsManager.Instance.shareMessage;
         }
-        UpdatePageStatus();
+        BackNavController.Instance.Checklist(gameObject);
     }
 
     public void Close()
@@ -30,14 +30,5 @@ public class Share_BM : MonoBehaviour
     public void backClose()
     {
         Close();
-    }
-
-    public void UpdatePageStatus()
-    {
-        if (!BackNavController.pageNavigationStr.Contains("" + name))
-        {
-            BackNavController.pageNavigationStr += "_" + name;
-            BackNavController.Instance.Checklist(gameObject);
-        }
     }
 }

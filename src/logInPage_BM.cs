@@ -7,7 +7,7 @@ public class logInPage_BM : MonoBehaviour
     public void Open()
     {
         gameObject.SetActive(true);
-        UpdatePageStatus();
+        BackNavController.Instance.Checklist(gameObject);
     }
 
     public void Close()
@@ -18,14 +18,5 @@ public class logInPage_BM : MonoBehaviour
     public void backClose()
     {
         Close();
-    }
-
-    public void UpdatePageStatus()
-    {
-        if (!BackNavController.pageNavigationStr.Contains("" + name))
-        {
-            BackNavController.pageNavigationStr += "_" + name;
-            BackNavController.Instance.Checklist(gameObject);
-        }
     }
 }
