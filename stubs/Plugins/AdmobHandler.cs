@@ -4,28 +4,11 @@
 using System;
 using UnityEngine;
 
-public class AdmobHandler : MonoBehaviour
+public class AdmobHandler : PluginObject<AdmobHandler>
 {
 	public static event Action<bool> VideoAdLoadStatusEvent;
 
-	static AdmobHandler _instance;
-	bool rewardPending;
-
-	public static AdmobHandler Instance
-	{
-		get
-		{
-			if (_instance == null)
-				_instance = FindObjectOfType<AdmobHandler>();
-			if (_instance == null)
-			{
-				GameObject go = new GameObject("AdmobHandler");
-				DontDestroyOnLoad(go);
-				_instance = go.AddComponent<AdmobHandler>();
-			}
-			return _instance;
-		}
-	}
+	public static AdmobHandler Instance { get { return Kept; } }
 
 	public void RequestInterstitial()
 	{
@@ -43,17 +26,6 @@ public class AdmobHandler : MonoBehaviour
 		Debug.Log("[ads] admob rewarded video requested");
 		if (VideoAdLoadStatusEvent != null)
 			VideoAdLoadStatusEvent(true);
-		Debug.Log("[ads] admob rewarded video shown");
-		rewardPending = true;
-	}
-
-	void Update()
-	{
-		if (!rewardPending)
-			return;
-		rewardPending = false;
-		Debug.Log("[ads] admob rewarded video watched to the end");
-		if (AdsManager.Instance != null)
-			AdsManager.Instance.VideoRewardSuccess();
+		ShowRewarded("admob");
 	}
 }

@@ -3,26 +3,10 @@
 // popup's button, an Inspector field that the scene fills (none here unless the host sets one).
 using UnityEngine;
 
-public class MoreGamesPopupHandler : MonoBehaviour
+public class MoreGamesPopupHandler : PluginObject<MoreGamesPopupHandler>
 {
 	public static bool isInstallingMoreGames;
 	public GameObject MoreGameButton;
 
-	static MoreGamesPopupHandler _instance;
-
-	public static MoreGamesPopupHandler Instance
-	{
-		get
-		{
-			if (_instance == null)
-				_instance = FindObjectOfType<MoreGamesPopupHandler>();
-			if (_instance == null)
-			{
-				GameObject go = new GameObject("MoreGamesPopupHandler");
-				DontDestroyOnLoad(go);
-				_instance = go.AddComponent<MoreGamesPopupHandler>();
-			}
-			return _instance;
-		}
-	}
+	public static MoreGamesPopupHandler Instance { get { return Kept; } }
 }

@@ -2,25 +2,9 @@
 // (made on first use), and ShowwklylNotification prints the reminder it would schedule.
 using UnityEngine;
 
-public class PushNotificator : MonoBehaviour
+public class PushNotificator : PluginObject<PushNotificator>
 {
-	static PushNotificator _mee;
-
-	public static PushNotificator mee
-	{
-		get
-		{
-			if (_mee == null)
-				_mee = FindObjectOfType<PushNotificator>();
-			if (_mee == null)
-			{
-				GameObject go = new GameObject("PushNotificator");
-				DontDestroyOnLoad(go);
-				_mee = go.AddComponent<PushNotificator>();
-			}
-			return _mee;
-		}
-	}
+	public static PushNotificator mee { get { return Kept; } }
 
 	/// Schedules the reminder notification after the given delay.
 	public static void ShowwklylNotification(int seconds)

@@ -3,31 +3,13 @@
 // next frame.
 using UnityEngine;
 
-public class UnityVideoHandler : MonoBehaviour
+public class UnityVideoHandler : PluginObject<UnityVideoHandler>
 {
-	static UnityVideoHandler _instance;
-	bool rewardPending;
-
-	public static UnityVideoHandler Instance
-	{
-		get
-		{
-			if (_instance == null)
-				_instance = FindObjectOfType<UnityVideoHandler>();
-			if (_instance == null)
-			{
-				GameObject go = new GameObject("UnityVideoHandler");
-				DontDestroyOnLoad(go);
-				_instance = go.AddComponent<UnityVideoHandler>();
-			}
-			return _instance;
-		}
-	}
+	public static UnityVideoHandler Instance { get { return Kept; } }
 
 	public bool ShowRewardedAd()
 	{
-		Debug.Log("[ads] unity rewarded video shown");
-		rewardPending = true;
+		ShowRewarded("unity");
 		return true;
 	}
 
@@ -35,15 +17,5 @@ public class UnityVideoHandler : MonoBehaviour
 	{
 		Debug.Log("[ads] unity skippable video shown");
 		return true;
-	}
-
-	void Update()
-	{
-		if (!rewardPending)
-			return;
-		rewardPending = false;
-		Debug.Log("[ads] unity rewarded video watched to the end");
-		if (AdsManager.Instance != null)
-			AdsManager.Instance.VideoRewardSuccess();
 	}
 }
