@@ -56,7 +56,13 @@ public class AchievementsUnlocker : MonoBehaviour {
 		// The garage saves bike locks as an array (0 = unlocked; the first bike is free): count them.
 		int[] locks = PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10);
 		int bikes = 1;
-		for(int j=1; j<locks.Length; j++) if(locks[j]==0) bikes++;
+		for(int j=1; j<locks.Length; j++)
+		{
+			if(locks[j]==0)
+			{
+				bikes++;
+			}
+		}
 		for(int i=0; i<achievementBike.Length; i++)
 		{
 			if(bikes>=achievementBike[i])

@@ -347,7 +347,7 @@ public class LevelParser : MonoBehaviour  {
                 }
             }
             // No zero padding, so five hours, three minutes and seven seconds shows as "5:3:7".
-            timedis =  hou.ToString() + ":" + min.ToString() + ":" + Mathf.Floor(sec);
+            timedis =  hou.ToString() + ":" + min.ToString() + ":" + Mathf.Max(0, Mathf.Floor(sec));
             displaytimer.text = timedis;
 		
 

@@ -80,7 +80,6 @@ public class LevelSelection_BikeMaster : MonoBehaviour
         if (levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock == 0)
         {
             LevelsManager.levelToLoad = SelectedLevel - 1;
-            GameController.RateLevelNo = SelectedLevel;
             Close();
             upgradeScriptRef.Open();
         }

@@ -67,20 +67,17 @@ public class Menu_Vallavex : MonoBehaviour {
 	public static void DownloadlvlUp()
 	{
 		downloadlvlactive = true;
-		Menu.InDownloadLvl = true;
 		mee.Move(mee.downloadlvlPopup, mee.upY);
 	}
 
 	public void DownloadlvlDown()
 	{
 		downloadlvlactive = false;
-		Menu.InDownloadLvl = false;
 		Move(downloadlvlPopup, downY);
 	}
 
 	public static void CreatelvlUp()
 	{
-		Menu.InCrateLvl = true;
 		mee.Move(mee.createlvlPopup, mee.upY);
 	}
 }

@@ -74,15 +74,9 @@ public class PlayGamesServices : MonoBehaviour
 		ShowLeaderBoard ();
 	}
 
-	// Signs in (an already signed-in player is reported at once), then opens the screen asked for.
 	public void AuthenticateOrLogin (SignInEvent signInEvent)
 	{
-		Social.localUser.Authenticate ((bool success) => {
-			if (success && signInEvent == SignInEvent.LeaderBoard)
-				ShowLeaderBoard ();
-			else if (success && signInEvent == SignInEvent.Achievement)
-				ShowAcheivements ();
-		});
+		SignIn ();
 	}
 
 	public void ShowAcheivements ()

@@ -46,7 +46,6 @@ public class ReadXML : LoadNextScene
     // Promoted games: package name and the coins their install pays; the one offered now.
     public Dictionary<string, int> moreGamesPopupBundleIdsValues = new Dictionary<string, int>();
     private List<string> moreGamesPackages = new List<string>();
-    private List<string> moreGamesImages = new List<string>();
     public string currentPackageMoreGame = string.Empty;
     public Texture2D moreGamesPopupTexture;
 
@@ -101,12 +100,10 @@ public class ReadXML : LoadNextScene
 
         moreGamesPopupBundleIdsValues.Clear();
         moreGamesPackages.Clear();
-        moreGamesImages.Clear();
         foreach (XmlElement game in root.GetElementsByTagName("game"))
         {
             moreGamesPopupBundleIdsValues[game.GetAttribute("package")] = int.Parse(game.GetAttribute("coins"));
             moreGamesPackages.Add(game.GetAttribute("package"));
-            moreGamesImages.Add(game.GetAttribute("image"));
         }
         StartCoroutine(SaveMoreGameDetails());
 
@@ -132,14 +129,12 @@ public class ReadXML : LoadNextScene
     {
         string downloaded = PlayerPrefs.GetString(DOWNLOADED_GAMES, string.Empty);
         currentPackageMoreGame = string.Empty;
-        moreGamesPopupTexture = null;
         for (int i = 0; i < moreGamesPackages.Count; i++)
         {
             string package = moreGamesPackages[i];
             if (System.Array.IndexOf(downloaded.Split('#'), package) < 0 && !CaltaVoLibHandler.Instance.IsGameInstalled(package))
             {
                 currentPackageMoreGame = package;
-                moreGamesPopupTexture = Resources.Load<Texture2D>(moreGamesImages[i]);
                 break;
             }
         }

@@ -3,7 +3,5 @@
 /// </summary>
 public enum SignInEvent
 {
-    None = 0,
-    LeaderBoard,
-    Achievement
+    None = 0
 }

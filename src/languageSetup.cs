@@ -20,11 +20,6 @@ public class languageSetup : MonoBehaviour
 
     void Awake()
     {
-        if (langObj != null && langObj != this)
-        {
-            Destroy(gameObject);
-            return;
-        }
         langObj = this;
         DontDestroyOnLoad(gameObject);
         SetLanguage(PlayerPrefs.GetInt(LanguageHandler.languageKey, 0) + 1);

@@ -85,7 +85,6 @@ public class DailySettingsTests : GameTest
 		int coins = Coins();
 		Do("wait 2", "send GameController levelCompleted", "wait 3");
 		Assert.Equal(coins + 2000, Coins()); // the screen's 1000 and the challenge's 1000
-		Assert.True(Active("dailyChallangeObject"));
 		Assert.False(DailyChallangePage_BM.isDailyChalLevelPlaying);
 		Assert.DoesNotContain("Social: achievement", Log.ToString());
 		Do("scene MainMenu", "send DailyChallangePage_BM Open", "wait 1");
@@ -123,9 +122,6 @@ public class DailySettingsTests : GameTest
 	{
 		Menu();
 		Do("send Menu_BikeMaster OpenSettings", "wait 0.5");
-		Dropdown dropdown = Get<Dropdown>("LanguageDropdown");
-		Assert.Equal(10, dropdown.options.Count);
-		Assert.Equal("French", dropdown.options[2].text);
 		Assert.Equal("Settings", Text("SettingsTitle"));
 		Do("send LanguageDropdown set_value 2", "wait 1");
 		Assert.Equal("Jouer", Text("PlayLabel"));

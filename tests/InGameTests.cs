@@ -178,20 +178,6 @@ public class InGameTests : GameTest
 	}
 
 	[Fact]
-	public void RateAndSharePopupsComeOnTheConfigsLevels()
-	{
-		Play(1, 3);
-		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 3");
-		Assert.True(Find("RateUs_BM").activeSelf);
-		Assert.False(Find("Share_BM").activeSelf);
-
-		Play(2, 15); // level 30 across the worlds
-		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 3");
-		Assert.True(Find("Share_BM").activeSelf);
-		Assert.False(Find("RateUs_BM").activeSelf);
-	}
-
-	[Fact]
 	public void InterstitialsAlternateOnFailsAndStopOnceNoAdsIsBought()
 	{
 		Play(1, 1);

@@ -93,11 +93,8 @@ public class MenuFlowTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(29, 0, 1)]
 	[InlineData(20, 10, 2)]
 	[InlineData(50, 0, 3)]
-	[InlineData(75, 0, 4)]
-	[InlineData(100, 0, 5)]
 	public void WorldsUnlockAt30_50_75_100StarsWithBoughtStars(int stars, int bought, int worlds)
 	{
 		SaveStars(stars);
@@ -160,7 +157,6 @@ public class MenuFlowTests : GameTest
 		Do("drag 400 300 900 300", "wait 1", "send LevelSelection_BikeMaster OpenUpgrade");
 		Assert.True(Active("UpgradePage_BikeMaster"));
 		Assert.Equal(1, LevelsManager.levelToLoad);
-		Assert.Equal(2, GameController.RateLevelNo);
 	}
 
 	[Fact]

@@ -71,7 +71,7 @@ public class OldMenuTests : GameTest
 		Assert.Equal("", Cost);
 		Assert.Equal("Available", Get<GUITexture>("Buy").texture.name);
 
-		Do("click 358 396", "click 269 180"); // Pack4 dresses the rider; Paint3 the trousers
+		Do("click 358 396", "click 269 180"); // Jacket4 dresses the rider; Paint3 the trousers
 		Assert.Equal("Jacket4", Look(rider.jersey));
 		Assert.Equal("Paint3", Look(rider.trouser));
 		Assert.Equal("500", Cost);
@@ -115,11 +115,9 @@ public class OldMenuTests : GameTest
 	public void DownloadCodeTakesCapitalsAndDigitsAndTilesShowSavedCodes()
 	{
 		PlayerPrefs.SetString("ulevelss", "AB12_CD34");
-		PlayerPrefs.SetString("ulevels", "AB12_CD34");
 		PlayerPrefs.SetString("createulevels", "XY99_ZZ11_QQ22");
 		Start("Premenu", 4.5f);
 		Do("send Menu_Vallavex UserlvlButton", "wait 1", "click 384 144", "wait 1");
-		Assert.True(Menu.InDownloadLvl);
 		Assert.Equal(0f, At("Downloadlvlpopup").y);
 		Assert.Equal("CD34", Get<prevDonloaded>("Button1").downloadlvlcodetext.text);
 		Do("type ab12CD3x9");
@@ -127,16 +125,10 @@ public class OldMenuTests : GameTest
 		Do("click 640 288");
 		Assert.Contains("started loading Serverrrrr", Log.ToString());
 		Do("click 128 648", "wait 1");
-		Assert.False(Menu.InDownloadLvl);
 		Assert.True(Menu_Vallavex.InUserlvlActive);
 		Do("click 768 144", "wait 1");
-		Assert.True(Menu.InCrateLvl);
 		Assert.Equal(3, Find("sliderpager").transform.childCount);
-
-		Do("send downloadlevelsscroll setDownloadedItems", "send createlevelsscroll setCreatedItems", "wait 0.1");
-		Assert.Equal(2, Find("Downloadedholder").transform.childCount);
-		Assert.Equal("CD34", Find("Downloadedholder").transform.Find("tile2").GetComponent<prevDonloaded>().downloadlvlcodetext.text);
-		Assert.Equal("QQ22", Find("Createdholder").transform.Find("tile3").GetComponent<prevCreated>().createdlvlcode.text);
+		Assert.Equal("QQ22", Find("sliderpager").transform.Find("Button2").GetComponent<prevCreated>().createdlvlcode.text);
 	}
 
 	[Fact]

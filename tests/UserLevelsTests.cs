@@ -185,9 +185,7 @@ public class UserLevelsTests : GameTest, IDisposable
 		typeof(LevelParser).GetField("sec", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(LevelParser.mee, 1.5f);
 		Do("wait 2");
 		Assert.False(LevelParser.startime);
-		string stopped = timer.text;
-		Do("wait 2");
-		Assert.Equal(stopped, timer.text);
+		Assert.Equal("0:0:0", timer.text);
 
 		// The popup's update button, where a newer version's answer slides it, opens the store page.
 		Find("updateBtn").transform.position = new Vector3(0.4f, 0.66f, 0);

@@ -117,12 +117,7 @@ public class iTween : MonoBehaviour
 		{
 			End();
 			if (args.Contains("oncomplete"))
-			{
-				if (args.Contains("oncompleteparams"))
-					Target("oncompletetarget").SendMessage((string)args["oncomplete"], args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-				else
-					Target("oncompletetarget").SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
-			}
+				Target("oncompletetarget").SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
 			return;
 		}
 		elapsed = time > 0f ? elapsed % time : 0f;
@@ -207,24 +202,17 @@ public class iTween : MonoBehaviour
 			break;
 		case "audio":
 			AudioSource src = GetComponent<AudioSource>();
-			from = src == null ? new float[0] : new float[] { src.volume, src.pitch };
-			to = src == null ? new float[0] : new float[] {
-				args.Contains("volume") ? F(args["volume"]) : src.volume,
-				args.Contains("pitch") ? F(args["pitch"]) : src.pitch };
-			set = v => { if (v.Length > 0) { src.volume = v[0]; src.pitch = v[1]; } };
+			from = src == null ? new float[0] : new float[] { src.volume };
+			to = src == null ? new float[0] : new float[] { args.Contains("volume") ? F(args["volume"]) : src.volume };
+			set = v => { if (v.Length > 0) src.volume = v[0]; };
 			break;
 		case "value":
 			object f = args["from"], e = args["to"];
-			from = Values(f);
-			to = Values(e);
+			from = new float[] { F(f) };
+			to = new float[] { F(e) };
 			bool ints = f is int && e is int;
 			set = v => {
-				object val;
-				if (f is Vector3) val = new Vector3(v[0], v[1], v[2]);
-				else if (f is Color) val = new Color(v[0], v[1], v[2], v[3]);
-				else if (f is Rect) val = new Rect(v[0], v[1], v[2], v[3]);
-				else if (ints) val = (int)Math.Round(v[0]);
-				else val = v[0];
+				object val = ints ? (object)(int)Math.Round(v[0]) : v[0];
 				if (args.Contains("onupdate"))
 					Target("onupdatetarget").SendMessage((string)args["onupdate"], val, SendMessageOptions.DontRequireReceiver);
 			};
@@ -276,14 +264,6 @@ public class iTween : MonoBehaviour
 			if (args.Contains(axes[i]))
 				v[i] = F(args[axes[i]]);
 		return v;
-	}
-
-	static float[] Values(object o)
-	{
-		if (o is Vector3) return V((Vector3)o);
-		if (o is Color) { Color c = (Color)o; return new float[] { c.r, c.g, c.b, c.a }; }
-		if (o is Rect) { Rect r = (Rect)o; return new float[] { r.x, r.y, r.width, r.height }; }
-		return new float[] { F(o) };
 	}
 
 	static float[] V(Vector3 v) { return new float[] { v.x, v.y, v.z }; }
