@@ -47,6 +47,9 @@ public class Menu : MonoBehaviour {
 	private int[] bikecost={0,500,15000,25000,40000,50000,100000,120000,180000,200000};
 	private int[] packcost={0,1000,15600,26000,41600,53000,104000,124000,186000,208000};
 	private int costupgrade;
+	// The upgrade page's rows: their buttons' names and the saved strings of their items ('1' owned).
+	private string[] rowNames={"Bike","Helmet","Pack","Jacket","Paint"};
+	private string[] rowKeys={gameEnum.Bikesunlocked,gameEnum.Helmetsunlocked,gameEnum.Packsunlocked,gameEnum.Jerseyunlocked,gameEnum.Trouserunlocked};
 	
 	public static bool Iscreatenew, InCrateLvl, InDownloadLvl;
 	// Use this for initialization
@@ -158,24 +161,11 @@ public class Menu : MonoBehaviour {
 				biketexturechange.isbikeclicked =true;
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture=Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
 				
-				GameObject MainEffect=GameObject.Instantiate(
-									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
-				Destroy(MainEffect,2f);
-				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
-				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
+				ShowBike();
 				
-				if(Testersavesystem=='1')
+				if(ShowPrice(Testersavesystem,i+1,bikecost))
 				{
 					countbike=i+1;
-					
-					Cost.text=string.Empty;
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
-				}
-				else
-				{checkstatusnumber=i+1;
-				
-					Cost.text=bikecost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 			}
 			
@@ -190,18 +180,9 @@ public class Menu : MonoBehaviour {
 				print("times"+(i+1));
 				string savesystem=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
 				char character=savesystem[i];
-				if(character=='1')
+				if(ShowPrice(character,i+1,helmetcost))
 				{
 					counthelmet=i+1;
-					Cost.text=string.Empty;
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
-				}
-				else
-				{checkstatusnumber=(i+1);
-			
-					Cost.text=helmetcost[(i+1)].ToString();
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
-					
 				}
 			}
 			
@@ -215,17 +196,9 @@ public class Menu : MonoBehaviour {
 				jerseycount=i+1;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewjersytexture();
 				
-				if(character=='1')
+				if(ShowPrice(character,i+1,jacketcost))
 				{
 					countjersey=i+1;
-					Cost.text=string.Empty;
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
-				}
-				else
-				{checkstatusnumber=i+1;
-				
-					Cost.text=jacketcost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}
@@ -247,26 +220,12 @@ public class Menu : MonoBehaviour {
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpacktexture();
 				
 				
-				GameObject MainEffect=GameObject.Instantiate(
-									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
-				Destroy(MainEffect,2f);
-				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
-				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
+				ShowBike();
 				
-				if(character=='1')
+				if(ShowPrice(character,i+1,packcost))
 				{
 					countpack=i+1;
 					countbike=countpack;
-					Cost.text=string.Empty;
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
-					
-					
-				}
-				else
-				{checkstatusnumber=i+1;
-				
-					Cost.text=packcost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}	
@@ -281,17 +240,9 @@ public class Menu : MonoBehaviour {
 				paintcount=(i+1);
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpainttexture();
 				
-				if(character=='1')
+				if(ShowPrice(character,i+1,trousercost))
 				{
 					countpaint=(i+1);
-					Cost.text=string.Empty;
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
-				}
-				else
-				{checkstatusnumber=(i+1);
-				
-					Cost.text=trousercost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}
@@ -315,6 +266,40 @@ public class Menu : MonoBehaviour {
 		}
 	}
 	
+	// The bike drops out and springs back in with a flash.
+	void ShowBike()
+	{
+		GameObject MainEffect=GameObject.Instantiate(
+							(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+		Destroy(MainEffect,2f);
+		iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
+		iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
+	}
+
+	// An owned item (saved '1') shows no price and "Available"; another is kept for Buy with its price.
+	bool ShowPrice(char saved, int item, int[] costs)
+	{
+		bool owned=saved=='1';
+		if(owned)
+		{
+			Cost.text=string.Empty;
+		}
+		else
+		{
+			checkstatusnumber=item;
+			Cost.text=costs[item].ToString();
+		}
+		Buy.GetComponent<GUITexture>().texture=Resources.Load(owned ? "Available" : "Buy") as Texture2D;
+		return owned;
+	}
+
+	static void Unlock(string key, int number)
+	{
+		char[] character=PlayerPrefs.GetString(key).ToCharArray();
+		character[number-1]='1';
+		PlayerPrefs.SetString(key,new string(character));
+	}
+
 	void Checkstatus(int Upgradenumber, int upgradecost, string nameofupgrade)
 	{
 		if(upgradecost<=PlayerPrefs.GetInt(gameEnum.Earnedcash))
@@ -326,79 +311,40 @@ public class Menu : MonoBehaviour {
 			
 			if(nameofupgrade=="Bike")
 			{
-				string save01=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
-				char[] character=save01.ToCharArray();
-				character[Upgradenumber-1]='1';
-				save01=new string(character);
-
-				
-				PlayerPrefs.SetString(gameEnum.Bikesunlocked,save01);
+				Unlock(gameEnum.Bikesunlocked,Upgradenumber);
 				countbike=Upgradenumber;
 				biketexturechange.isbikeclicked =true;
-				
 				print("In bike");
 			}
-			
-			
 			if(nameofupgrade=="Helmet")
 			{
-				string save02=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-				char[] character=save02.ToCharArray();
-				character[Upgradenumber-1]='1';
-				save02=new string(character);
-				
-				PlayerPrefs.SetString(gameEnum.Helmetsunlocked,save02);
+				Unlock(gameEnum.Helmetsunlocked,Upgradenumber);
 				counthelmet=Upgradenumber;
-			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changehelmettexture();
 				print("In Helmet");
-				
 			}
-			
-			
 			if(nameofupgrade=="Jersey")
 			{
-				
-				string save04=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-				char[] character=save04.ToCharArray();
-				character[Upgradenumber-1]='1';
-				save04=new string(character);
-				
-				PlayerPrefs.SetString(gameEnum.Jerseyunlocked,save04);
+				Unlock(gameEnum.Jerseyunlocked,Upgradenumber);
 				countjersey=Upgradenumber;
-			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changejersytexture();
 				print("In Jersey");
 			}
-			
 			if(nameofupgrade=="Pack")
 			{
-				string save05=PlayerPrefs.GetString(gameEnum.Packsunlocked);
-				char[] character=save05.ToCharArray();
-				character[Upgradenumber-1]='1';
-				save05=new string(character);
-				
-				PlayerPrefs.SetString(gameEnum.Packsunlocked,save05);
+				Unlock(gameEnum.Packsunlocked,Upgradenumber);
 				countpack=Upgradenumber;
-			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
 				print("In Pack");
 			}
-			
 			if(nameofupgrade=="Trouser")
 			{
-				string save03=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
-				char[] character=save03.ToCharArray();
-				character[Upgradenumber-1]='1';
-				save03=new string(character);
-				
-				PlayerPrefs.SetString(gameEnum.Trouserunlocked,save03);
+				Unlock(gameEnum.Trouserunlocked,Upgradenumber);
 				countpaint=Upgradenumber;
-				
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepainttexture();
+				string save03=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 				print(save03+" "+save03+"num "+Upgradenumber);
 				print("In Trouser");
-				
 			}
 			
 			Cost.text=string.Empty;
@@ -429,31 +375,11 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,1);
 		}
 		
-		for(int i=0;i<9;i++)
+		foreach(string key in rowKeys)
 		{
-			if(!PlayerPrefs.HasKey(gameEnum.Bikesunlocked))
+			if(!PlayerPrefs.HasKey(key))
 			{
-				PlayerPrefs.SetString(gameEnum.Bikesunlocked,"100000000");
-			}
-			
-			if(!PlayerPrefs.HasKey(gameEnum.Helmetsunlocked))
-			{
-				PlayerPrefs.SetString(gameEnum.Helmetsunlocked,"100000000");
-			}
-			
-			if(!PlayerPrefs.HasKey(gameEnum.Packsunlocked))
-			{
-				PlayerPrefs.SetString(gameEnum.Packsunlocked,"100000000");
-			}
-			
-			if(!PlayerPrefs.HasKey(gameEnum.Jerseyunlocked))
-			{
-				PlayerPrefs.SetString(gameEnum.Jerseyunlocked,"100000000");
-			}
-			
-			if(!PlayerPrefs.HasKey(gameEnum.Trouserunlocked))
-			{
-				PlayerPrefs.SetString(gameEnum.Trouserunlocked,"100000000");
+				PlayerPrefs.SetString(key,"100000000");
 			}
 		}
 		
@@ -462,115 +388,33 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.Earnedcash,0000);
 		}
 		
-		if(!PlayerPrefs.HasKey(gameEnum.Likeus))
+		foreach(string key in new string[]{gameEnum.Likeus,gameEnum.Share,gameEnum.Download,gameEnum.Booster,gameEnum.Pro,gameEnum.Super,gameEnum.Mega})
 		{
-			PlayerPrefs.SetString(gameEnum.Likeus,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Share))
-		{
-			PlayerPrefs.SetString(gameEnum.Share,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Download))
-		{
-			PlayerPrefs.SetString(gameEnum.Download,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Booster))
-		{
-			PlayerPrefs.SetString(gameEnum.Booster,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Pro))
-		{
-			PlayerPrefs.SetString(gameEnum.Pro,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Super))
-		{
-			PlayerPrefs.SetString(gameEnum.Super,"false");
-		}
-		if(!PlayerPrefs.HasKey(gameEnum.Mega))
-		{
-			PlayerPrefs.SetString(gameEnum.Mega,"false");
+			if(!PlayerPrefs.HasKey(key))
+			{
+				PlayerPrefs.SetString(key,"false");
+			}
 		}
 	}
 
 	void Checklocks()
 	{
-		
 		for(int i=0;i<13;i++)
 		{
-			
-				if((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>=i+1)
-				{
-					iTween.FadeTo(GameObject.Find("Level"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));
-				}
-				else
-				{
-					iTween.FadeTo(GameObject.Find("Level"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-				}
-			
+			FadeLock("Level"+(i+1),PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=i+1);
 		}
-		
 		for(int i=0;i<9;i++)
 		{
-			string save1=PlayerPrefs.GetString(gameEnum.Bikesunlocked).ToString();
-			string save2=PlayerPrefs.GetString(gameEnum.Helmetsunlocked).ToString();
-			string save3=PlayerPrefs.GetString(gameEnum.Packsunlocked).ToString();
-			string save4=PlayerPrefs.GetString(gameEnum.Jerseyunlocked).ToString();
-			string save5=PlayerPrefs.GetString(gameEnum.Trouserunlocked).ToString();
-			
-			char character1=save1[i];
-			char character2=save2[i];
-			char character3=save3[i];
-			char character4=save4[i];
-			char character5=save5[i];
-			
-			if(character1=='0')
+			for(int r=0;r<rowKeys.Length;r++)
 			{
-				iTween.FadeTo(GameObject.Find("Bike"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+				FadeLock(rowNames[r]+(i+1),PlayerPrefs.GetString(rowKeys[r])[i]!='0');
 			}
-			else
-			{
-				iTween.FadeTo(GameObject.Find("Bike"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			
-			if(character2=='0')
-			{
-				iTween.FadeTo(GameObject.Find("Helmet"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			else
-			{
-				iTween.FadeTo(GameObject.Find("Helmet"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			
-			if(character3=='0')
-			{
-				iTween.FadeTo(GameObject.Find("Pack"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			else
-			{
-				iTween.FadeTo(GameObject.Find("Pack"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			
-			if(character4=='0')
-			{
-				iTween.FadeTo(GameObject.Find("Jacket"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			else
-			{
-				iTween.FadeTo(GameObject.Find("Jacket"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			
-			if(character5=='0')
-			{
-				iTween.FadeTo(GameObject.Find("Paint"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			else
-			{
-				iTween.FadeTo(GameObject.Find("Paint"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
-			}
-			
 		}
 	}
 
-	
-	
+	// An open level or owned item shows whole, a locked one faded.
+	static void FadeLock(string name, bool open)
+	{
+		iTween.FadeTo(GameObject.Find(name).gameObject,iTween.Hash("alpha",open ? 1 : 0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));
+	}
 }

@@ -129,9 +129,8 @@ public class ReadXML : LoadNextScene
     {
         string downloaded = PlayerPrefs.GetString(DOWNLOADED_GAMES, string.Empty);
         currentPackageMoreGame = string.Empty;
-        for (int i = 0; i < moreGamesPackages.Count; i++)
+        foreach (string package in moreGamesPackages)
         {
-            string package = moreGamesPackages[i];
             if (System.Array.IndexOf(downloaded.Split('#'), package) < 0 && !CaltaVoLibHandler.Instance.IsGameInstalled(package))
             {
                 currentPackageMoreGame = package;
