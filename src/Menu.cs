@@ -47,9 +47,6 @@ public class Menu : MonoBehaviour {
 	private int[] bikecost={0,500,15000,25000,40000,50000,100000,120000,180000,200000};
 	private int[] packcost={0,1000,15600,26000,41600,53000,104000,124000,186000,208000};
 	private int costupgrade;
-	// The upgrade page's rows: their buttons' names and the saved strings of their items ('1' owned).
-	private string[] rowNames={"Bike","Helmet","Pack","Jacket","Paint"};
-	private string[] rowKeys={gameEnum.Bikesunlocked,gameEnum.Helmetsunlocked,gameEnum.Packsunlocked,gameEnum.Jerseyunlocked,gameEnum.Trouserunlocked};
 	
 	public static bool Iscreatenew, InCrateLvl, InDownloadLvl;
 	// Use this for initialization
@@ -161,11 +158,24 @@ public class Menu : MonoBehaviour {
 				biketexturechange.isbikeclicked =true;
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture=Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
 				
-				ShowBike();
+				GameObject MainEffect=GameObject.Instantiate(
+									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+				Destroy(MainEffect,2f);
+				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
 				
-				if(ShowPrice(Testersavesystem,i+1,bikecost))
+				if(Testersavesystem=='1')
 				{
 					countbike=i+1;
+					
+					Cost.text=string.Empty;
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
+				}
+				else
+				{checkstatusnumber=i+1;
+				
+					Cost.text=bikecost[i+1].ToString();
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 			}
 			
@@ -180,9 +190,18 @@ public class Menu : MonoBehaviour {
 				print("times"+(i+1));
 				string savesystem=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
 				char character=savesystem[i];
-				if(ShowPrice(character,i+1,helmetcost))
+				if(character=='1')
 				{
 					counthelmet=i+1;
+					Cost.text=string.Empty;
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
+				}
+				else
+				{checkstatusnumber=(i+1);
+			
+					Cost.text=helmetcost[(i+1)].ToString();
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
+					
 				}
 			}
 			
@@ -196,9 +215,17 @@ public class Menu : MonoBehaviour {
 				jerseycount=i+1;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewjersytexture();
 				
-				if(ShowPrice(character,i+1,jacketcost))
+				if(character=='1')
 				{
 					countjersey=i+1;
+					Cost.text=string.Empty;
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
+				}
+				else
+				{checkstatusnumber=i+1;
+				
+					Cost.text=jacketcost[i+1].ToString();
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}
@@ -220,12 +247,26 @@ public class Menu : MonoBehaviour {
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpacktexture();
 				
 				
-				ShowBike();
+				GameObject MainEffect=GameObject.Instantiate(
+									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+				Destroy(MainEffect,2f);
+				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
 				
-				if(ShowPrice(character,i+1,packcost))
+				if(character=='1')
 				{
 					countpack=i+1;
 					countbike=countpack;
+					Cost.text=string.Empty;
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
+					
+					
+				}
+				else
+				{checkstatusnumber=i+1;
+				
+					Cost.text=packcost[i+1].ToString();
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}	
@@ -240,9 +281,17 @@ public class Menu : MonoBehaviour {
 				paintcount=(i+1);
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpainttexture();
 				
-				if(ShowPrice(character,i+1,trousercost))
+				if(character=='1')
 				{
 					countpaint=(i+1);
+					Cost.text=string.Empty;
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Available") as Texture2D;
+				}
+				else
+				{checkstatusnumber=(i+1);
+				
+					Cost.text=trousercost[i+1].ToString();
+					Buy.GetComponent<GUITexture>().texture=Resources.Load("Buy") as Texture2D;
 				}
 				
 			}
@@ -266,40 +315,6 @@ public class Menu : MonoBehaviour {
 		}
 	}
 	
-	// The bike drops out and springs back in with a flash.
-	void ShowBike()
-	{
-		GameObject MainEffect=GameObject.Instantiate(
-							(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
-		Destroy(MainEffect,2f);
-		iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
-		iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
-	}
-
-	// An owned item (saved '1') shows no price and "Available"; another is kept for Buy with its price.
-	bool ShowPrice(char saved, int item, int[] costs)
-	{
-		bool owned=saved=='1';
-		if(owned)
-		{
-			Cost.text=string.Empty;
-		}
-		else
-		{
-			checkstatusnumber=item;
-			Cost.text=costs[item].ToString();
-		}
-		Buy.GetComponent<GUITexture>().texture=Resources.Load(owned ? "Available" : "Buy") as Texture2D;
-		return owned;
-	}
-
-	static void Unlock(string key, int number)
-	{
-		char[] character=PlayerPrefs.GetString(key).ToCharArray();
-		character[number-1]='1';
-		PlayerPrefs.SetString(key,new string(character));
-	}
-
 	void Checkstatus(int Upgradenumber, int upgradecost, string nameofupgrade)
 	{
 		if(upgradecost<=PlayerPrefs.GetInt(gameEnum.Earnedcash))
@@ -311,40 +326,79 @@ public class Menu : MonoBehaviour {
 			
 			if(nameofupgrade=="Bike")
 			{
-				Unlock(gameEnum.Bikesunlocked,Upgradenumber);
+				string save01=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+				char[] character=save01.ToCharArray();
+				character[Upgradenumber-1]='1';
+				save01=new string(character);
+
+				
+				PlayerPrefs.SetString(gameEnum.Bikesunlocked,save01);
 				countbike=Upgradenumber;
 				biketexturechange.isbikeclicked =true;
+				
 				print("In bike");
 			}
+			
+			
 			if(nameofupgrade=="Helmet")
 			{
-				Unlock(gameEnum.Helmetsunlocked,Upgradenumber);
+				string save02=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+				char[] character=save02.ToCharArray();
+				character[Upgradenumber-1]='1';
+				save02=new string(character);
+				
+				PlayerPrefs.SetString(gameEnum.Helmetsunlocked,save02);
 				counthelmet=Upgradenumber;
+			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changehelmettexture();
 				print("In Helmet");
+				
 			}
+			
+			
 			if(nameofupgrade=="Jersey")
 			{
-				Unlock(gameEnum.Jerseyunlocked,Upgradenumber);
+				
+				string save04=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+				char[] character=save04.ToCharArray();
+				character[Upgradenumber-1]='1';
+				save04=new string(character);
+				
+				PlayerPrefs.SetString(gameEnum.Jerseyunlocked,save04);
 				countjersey=Upgradenumber;
+			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changejersytexture();
 				print("In Jersey");
 			}
+			
 			if(nameofupgrade=="Pack")
 			{
-				Unlock(gameEnum.Packsunlocked,Upgradenumber);
+				string save05=PlayerPrefs.GetString(gameEnum.Packsunlocked);
+				char[] character=save05.ToCharArray();
+				character[Upgradenumber-1]='1';
+				save05=new string(character);
+				
+				PlayerPrefs.SetString(gameEnum.Packsunlocked,save05);
 				countpack=Upgradenumber;
+			
 		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
 				print("In Pack");
 			}
+			
 			if(nameofupgrade=="Trouser")
 			{
-				Unlock(gameEnum.Trouserunlocked,Upgradenumber);
-				countpaint=Upgradenumber;
-		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepainttexture();
 				string save03=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+				char[] character=save03.ToCharArray();
+				character[Upgradenumber-1]='1';
+				save03=new string(character);
+				
+				PlayerPrefs.SetString(gameEnum.Trouserunlocked,save03);
+				countpaint=Upgradenumber;
+				
+		 		GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepainttexture();
 				print(save03+" "+save03+"num "+Upgradenumber);
 				print("In Trouser");
+				
 			}
 			
 			Cost.text=string.Empty;
@@ -375,11 +429,31 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,1);
 		}
 		
-		foreach(string key in rowKeys)
+		for(int i=0;i<9;i++)
 		{
-			if(!PlayerPrefs.HasKey(key))
+			if(!PlayerPrefs.HasKey(gameEnum.Bikesunlocked))
 			{
-				PlayerPrefs.SetString(key,"100000000");
+				PlayerPrefs.SetString(gameEnum.Bikesunlocked,"100000000");
+			}
+			
+			if(!PlayerPrefs.HasKey(gameEnum.Helmetsunlocked))
+			{
+				PlayerPrefs.SetString(gameEnum.Helmetsunlocked,"100000000");
+			}
+			
+			if(!PlayerPrefs.HasKey(gameEnum.Packsunlocked))
+			{
+				PlayerPrefs.SetString(gameEnum.Packsunlocked,"100000000");
+			}
+			
+			if(!PlayerPrefs.HasKey(gameEnum.Jerseyunlocked))
+			{
+				PlayerPrefs.SetString(gameEnum.Jerseyunlocked,"100000000");
+			}
+			
+			if(!PlayerPrefs.HasKey(gameEnum.Trouserunlocked))
+			{
+				PlayerPrefs.SetString(gameEnum.Trouserunlocked,"100000000");
 			}
 		}
 		
@@ -388,33 +462,115 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.Earnedcash,0000);
 		}
 		
-		foreach(string key in new string[]{gameEnum.Likeus,gameEnum.Share,gameEnum.Download,gameEnum.Booster,gameEnum.Pro,gameEnum.Super,gameEnum.Mega})
+		if(!PlayerPrefs.HasKey(gameEnum.Likeus))
 		{
-			if(!PlayerPrefs.HasKey(key))
-			{
-				PlayerPrefs.SetString(key,"false");
-			}
+			PlayerPrefs.SetString(gameEnum.Likeus,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Share))
+		{
+			PlayerPrefs.SetString(gameEnum.Share,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Download))
+		{
+			PlayerPrefs.SetString(gameEnum.Download,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Booster))
+		{
+			PlayerPrefs.SetString(gameEnum.Booster,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Pro))
+		{
+			PlayerPrefs.SetString(gameEnum.Pro,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Super))
+		{
+			PlayerPrefs.SetString(gameEnum.Super,"false");
+		}
+		if(!PlayerPrefs.HasKey(gameEnum.Mega))
+		{
+			PlayerPrefs.SetString(gameEnum.Mega,"false");
 		}
 	}
 
 	void Checklocks()
 	{
+		
 		for(int i=0;i<13;i++)
 		{
-			FadeLock("Level"+(i+1),PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=i+1);
+			
+				if((PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))>=i+1)
+				{
+					iTween.FadeTo(GameObject.Find("Level"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));
+				}
+				else
+				{
+					iTween.FadeTo(GameObject.Find("Level"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+				}
+			
 		}
+		
 		for(int i=0;i<9;i++)
 		{
-			for(int r=0;r<rowKeys.Length;r++)
+			string save1=PlayerPrefs.GetString(gameEnum.Bikesunlocked).ToString();
+			string save2=PlayerPrefs.GetString(gameEnum.Helmetsunlocked).ToString();
+			string save3=PlayerPrefs.GetString(gameEnum.Packsunlocked).ToString();
+			string save4=PlayerPrefs.GetString(gameEnum.Jerseyunlocked).ToString();
+			string save5=PlayerPrefs.GetString(gameEnum.Trouserunlocked).ToString();
+			
+			char character1=save1[i];
+			char character2=save2[i];
+			char character3=save3[i];
+			char character4=save4[i];
+			char character5=save5[i];
+			
+			if(character1=='0')
 			{
-				FadeLock(rowNames[r]+(i+1),PlayerPrefs.GetString(rowKeys[r])[i]!='0');
+				iTween.FadeTo(GameObject.Find("Bike"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
 			}
+			else
+			{
+				iTween.FadeTo(GameObject.Find("Bike"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			
+			if(character2=='0')
+			{
+				iTween.FadeTo(GameObject.Find("Helmet"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			else
+			{
+				iTween.FadeTo(GameObject.Find("Helmet"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			
+			if(character3=='0')
+			{
+				iTween.FadeTo(GameObject.Find("Pack"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			else
+			{
+				iTween.FadeTo(GameObject.Find("Pack"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			
+			if(character4=='0')
+			{
+				iTween.FadeTo(GameObject.Find("Jacket"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			else
+			{
+				iTween.FadeTo(GameObject.Find("Jacket"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			
+			if(character5=='0')
+			{
+				iTween.FadeTo(GameObject.Find("Paint"+(i+1)).gameObject,iTween.Hash("alpha",0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			else
+			{
+				iTween.FadeTo(GameObject.Find("Paint"+(i+1)).gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));	
+			}
+			
 		}
 	}
 
-	// An open level or owned item shows whole, a locked one faded.
-	static void FadeLock(string name, bool open)
-	{
-		iTween.FadeTo(GameObject.Find(name).gameObject,iTween.Hash("alpha",open ? 1 : 0.3,"time",0.5f,"delay",0.5f,"easetype","easeOutExpo"));
-	}
+	
+	
 }
