@@ -322,7 +322,7 @@ public class AdsManager : ReadXML {
 		currentRewardType = type;
 		if (isUnityVideoOnTop) {
 			//check whether video is available or not if on top
-			if ((type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd ()) || !UnityVideoHandler.Instance.ShowSkippableAd ()) {
+			if (type != RewardType.None ? !UnityVideoHandler.Instance.ShowRewardedAd () : !UnityVideoHandler.Instance.ShowSkippableAd ()) {
 				if (!VungleAdsHandler.Instance.ShowRewardAd ()) {
 					//request admob video
 					AdmobHandler.Instance.RequestRewardBasedVideo ();

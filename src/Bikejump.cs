@@ -36,9 +36,12 @@ public class Bikejump : MonoBehaviour
     void OnCollisionEnter(Collision col)
     {
         print("force");
-        // Each collision retargets obj and starts another 3 s timer. The first timer to finish
-        // clears isjump for all of them.
+        // A body without a Rigidbody (static ground) is not pushed. Each collision retargets obj
+        // and restarts the 3 s timer.
+        if (!col.gameObject.GetComponent<Rigidbody>())
+            return;
         obj = col.gameObject;
+        StopAllCoroutines();
         StartCoroutine(waitforforce());
     }
 

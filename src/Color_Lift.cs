@@ -19,6 +19,7 @@ public class Color_Lift : MonoBehaviour {
     {
         if (!isTriggered)
         {
+            isTriggered = true;
             iTween.MoveTo(gameObject, iTween.Hash(Posi, EndVal, "time", time, "delay", delay, "islocal", true, "easetype", iTween.EaseType.linear));
         }
     }

@@ -274,10 +274,9 @@ public class GameController : MonoBehaviour
 			}
         }
         Debug.Log("lvl unlocked" + LvlReached);
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, LvlReached);
 		if (SelectWorld_BM.selectedWorld == 1)
 		{
-			
+			PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, LvlReached);
 		}
 		else if (SelectWorld_BM.selectedWorld == 2)
 		{

@@ -88,6 +88,7 @@ public class Ingameexit : MonoBehaviour {
 	public void UpdatePageStatus()
 	{
 		Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
+		BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
 		BackNavController.backfunctionEvent += new BackNavController.backFunction(checkBack);
 		if (!BackNavController.pageNavigationStr.Contains("" + this.name))
 		{

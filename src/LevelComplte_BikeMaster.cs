@@ -243,6 +243,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 	public void UpdatePageStatus()
 	{
 		Debug.Log ("-- UpdatePageStatus "+BackNavController.pageNavigationStr);
+		BackNavController.backfunctionEvent-=checkBack;
 		BackNavController.backfunctionEvent+=checkBack;
 		// pageNavigationStr is an underscore-joined list of page names. A substring match stops
 		// this page being added twice.
@@ -305,10 +306,10 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 			int levelStarValue=int.Parse(valueToStore[LevelsManager.levelToLoad].ToString());
 			if (levelStarValue<2) {
 				valueToStore [LevelsManager.levelToLoad] = '2';
-				for(int i=0;i<2;i++)
-				{
-					Lv_stars [i].SetActive (true);
-				}
+			}
+			for(int i=0;i<2;i++)
+			{
+				Lv_stars [i].SetActive (true);
 			}
 			finalResult = string.Empty;
 			for (int i = 0; i < valueToStore.Length; i++) {

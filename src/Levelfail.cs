@@ -53,7 +53,8 @@ public class Levelfail : MonoBehaviour {
 		Invoke("Enablebg",0f);
 
 
-		this.gameObject.AddComponent<AudioSource> ();
+		if (!GetComponent<AudioSource>())
+			this.gameObject.AddComponent<AudioSource> ();
 
 
 		this.GetComponent<AudioSource>().Play ();
@@ -172,6 +173,7 @@ public class Levelfail : MonoBehaviour {
 	public void UpdatePageStatus()
 	{
 		Debug.Log ("-- UpdatePageStatus "+BackNavController.pageNavigationStr);
+		BackNavController.backfunctionEvent-=checkBack;
 		BackNavController.backfunctionEvent+=checkBack;
 		if(!BackNavController.pageNavigationStr.Contains(""+gameObject.name))
 		{

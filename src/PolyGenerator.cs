@@ -28,7 +28,7 @@ public class PolyGenerator : MonoBehaviour {
             if(Physics.Raycast(r, out info)) {
                 points.Add(info.point);
             }
-            startPos += movingDir * 0.5f;
+            startPos += movingDir * precesion;
         }
 
         for(int i = 0; i < points.Count; i++) {

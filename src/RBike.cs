@@ -356,7 +356,10 @@ public class RBike :MonoBehaviour
 		}
 		else if (_horizontal < 0f)
 		{
-			CharController.obj.LeanBackWard();
+			if (CharController.obj)
+			{
+				CharController.obj.LeanBackWard();
+			}
 		}
 		else
 		{
@@ -565,7 +568,7 @@ public class RBike :MonoBehaviour
 	private IEnumerator AddBForce()
 	{
 		int k = 0;
-		while (k < BoostSpeed)
+		while (k < 200)
 		{
 			if (rayHit_back.collider != null)
 			{
@@ -580,7 +583,7 @@ public class RBike :MonoBehaviour
 
 	public IEnumerator Addangularforce()
 	{
-		Time.timeScale = 0f;
+		Time.timeScale = 1f;
 		int k = 0;
 		while (k < 100)
 		{

@@ -334,7 +334,7 @@ void Awake()
 	
 	public IEnumerator Addangularforce()
 	{
-		Time.timeScale=0;
+		Time.timeScale=1;
 		for (int i = 0; i < 100; i++) {
 			
 			if (rayHit_back.collider != null) {

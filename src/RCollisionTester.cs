@@ -15,6 +15,7 @@ public class RCollisionTester : MonoBehaviour {
 		if (collided || col.transform.tag == "Opponent" || transform.tag == "Opponent") {
 						return;
 				}
+		collided = true;
 		Debug.Log ("$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$"+col.gameObject.name);
 		RBike.obj.ConvertAnimToPhyChar ();
 		RBike.obj.ConvertBodyTo3D (0.5f);

@@ -364,7 +364,7 @@ public class SoundManager : MonoBehaviour
             Debug.Log("Music on...............");
             MUSICSOURCE[0].clip = bg_music_clip[0];
             MUSICSOURCE[0].loop = sloop;
-            MUSICSOURCE[0].GetComponent<AudioSource>().Play();
+            MUSICSOURCE[0].GetComponent<AudioSource>().PlayDelayed(_delay);
         }
 
     }

@@ -34,6 +34,8 @@ public class InGameTests : GameTest
 		Assert.True(SoundManager.obj.MUSICSOURCE[0].isPlaying);
 		Do("click 136 108"); // LeftLean on the controls
 		Assert.True(bike.GetComponent<Rigidbody2D>().angularVelocity > 0);
+		Do("send RBike Addangularforce", "wait 2");
+		Assert.Equal(1, Time.timeScale); // the push does not freeze the game
 
 		Do("trigger BikeTrigger BikeCollisionBody", "trigger BikeTrigger_2 BikeCollisionBody");
 		Assert.Equal(Color.green, Get<BikeTrigger>("BikeTrigger").savePointLight2.color);
@@ -54,8 +56,13 @@ public class InGameTests : GameTest
 		Assert.True(Find("Circle").transform.position.x > 62);
 		Assert.True(Find("RCamFollow").transform.position.y > 3.5f);
 
-		Do("collide Bikejump bike3d_col", "wait 1");
+		Do("collide Bikejump Ground", "wait 1", "collide Bikejump bike3d_col", "wait 1");
+		Assert.DoesNotContain("NullReferenceException", Text()); // the ground has no body to push
 		Assert.True(Find("bike3d_col").GetComponent<Rigidbody>().velocity.y > 100);
+		Do("wait 1", "collide Bikejump bike3d_col", "wait 1.5");
+		float v = Find("bike3d_col").GetComponent<Rigidbody>().velocity.y;
+		Do("wait 1"); // the second jump keeps its full 3 s
+		Assert.True(Find("bike3d_col").GetComponent<Rigidbody>().velocity.y > v);
 
 		Vector3 lift = Find("Lift").transform.position;
 		Find("Lift").transform.position = lift + Vector3.up * 5;
@@ -81,6 +88,7 @@ public class InGameTests : GameTest
 
 		Do("send LevelComplte_BikeMaster FreeCash", "send LevelComplte_BikeMaster UnlockAllBikes");
 		Assert.Equal("8500", Get<CoinsStatus>("CoinsStatus").coinsTxt.text);
+		Assert.DoesNotContain("skippable video shown", Text()); // only the rewarded video plays
 		Assert.Contains("did not go through", Text());
 		Do("send LevelComplte_BikeMaster NextLevel");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
@@ -158,9 +166,24 @@ public class InGameTests : GameTest
 	}
 
 	[Fact]
+	public void TwoStarsShowTwoStarsAndKeepTheBetterSavedCount()
+	{
+		LevelComplte_BikeMaster.StarCount = 2;
+		Play(1, 1);
+		PlayerPrefs.SetString(StoreManager.LevelStarsData[0], "300000000000000");
+		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 2");
+		LevelComplte_BikeMaster complete = Get<LevelComplte_BikeMaster>("LevelComplte_BikeMaster");
+		Assert.True(complete.Lv_stars[0].activeSelf && complete.Lv_stars[1].activeSelf);
+		Assert.False(complete.Lv_stars[2].activeSelf);
+		Assert.Equal("300000000000000", PlayerPrefs.GetString(StoreManager.LevelStarsData[0]));
+	}
+
+	[Fact]
 	public void EachFailTakes100FromTheLevelScoreDownToHalf()
 	{
 		Play(1, 1);
+		Do("collide RCollisionTester Ground", "collide RCollisionTester Ground", "wait 1");
+		Assert.Equal(1400, GameController.levelscores[1]); // the fallen rider's second hit is no second fail
 		for (int i = 0; i < 10; i++) Do("send GameController WantedLevelFail");
 		Assert.Equal(750, GameController.levelscores[1]);
 		Do("trigger LevelFinishTrigger BikeCollisionBody");
@@ -168,12 +191,18 @@ public class InGameTests : GameTest
 	}
 
 	[Fact]
-	public void ReplayingAnUnlockedLevelPaysNoUnlockBonus()
+	public void ReplayingAnUnlockedLevelPaysNoUnlockBonusAndEachWorldKeepsItsOwnCount()
 	{
 		Play(1, 1);
 		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 3);
 		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 2");
 		Assert.Equal(6000, StoreManager.GetCoins());
+		Assert.Equal(3, PlayerPrefs.GetInt(PlayerPrefManager.levelsUnlocked));
+
+		PlayerPrefs.SetInt(PlayerPrefManager.levels_Wb_Unlocked, 1);
+		Play(2, 1);
+		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 2");
+		Assert.Equal(2, PlayerPrefs.GetInt(PlayerPrefManager.levels_Wb_Unlocked));
 		Assert.Equal(3, PlayerPrefs.GetInt(PlayerPrefManager.levelsUnlocked));
 	}
 

@@ -21,6 +21,7 @@ namespace UnityEngine
 			Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 			return null;
 		}
+		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
 	}
 
 	public class YieldInstruction { }
