@@ -168,10 +168,10 @@ public class InGameTests : GameTest
 	[Fact]
 	public void TwoStarsShowTwoStarsAndKeepTheBetterSavedCount()
 	{
-		LevelComplte_BikeMaster.StarCount = 2;
 		Play(1, 1);
 		PlayerPrefs.SetString(StoreManager.LevelStarsData[0], "300000000000000");
-		Do("trigger LevelFinishTrigger BikeCollisionBody", "wait 2");
+		Do("send GameController WantedLevelFail", "send LevelFail_BikeMaster Replay", "wait 0.5", // a fail costs a star
+			"trigger LevelFinishTrigger BikeCollisionBody", "wait 2");
 		LevelComplte_BikeMaster complete = Get<LevelComplte_BikeMaster>("LevelComplte_BikeMaster");
 		Assert.True(complete.Lv_stars[0].activeSelf && complete.Lv_stars[1].activeSelf);
 		Assert.False(complete.Lv_stars[2].activeSelf);
