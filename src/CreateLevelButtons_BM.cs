@@ -21,7 +21,7 @@ public class CreateLevelButtons_BM : MonoBehaviour {
 		for (int i = 1; i < total; i++) {
 			GameObject g = Instantiate(tile) as GameObject;
 			g.transform.SetParent(transform);
-			Vector3 p = g.transform.position;
+			Vector3 p = g.transform.localPosition;
 			p.x +=  i * spaceBetween;
 			g.transform.localPosition = p;
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System; 
+using System.Globalization;
 using  UnityEngine.UI;
 public class DailyBonusTimer : MonoBehaviour {
 
@@ -21,7 +22,7 @@ public class DailyBonusTimer : MonoBehaviour {
     public static void StartTimer() //Called when level is started/game is started
      {
 		lasttime = DateTime.Now;
-		PlayerPrefs.SetString(keyy,lasttime.ToString()); //save for later retreive  
+		PlayerPrefs.SetString(keyy,lasttime.ToString(CultureInfo.InvariantCulture)); //save for later retreive  
 
      }
 
@@ -33,7 +34,7 @@ public class DailyBonusTimer : MonoBehaviour {
 		if (PlayerPrefs.HasKey(keyy))
 		{
 			savedtime = PlayerPrefs.GetString(keyy);
-			DateTime lastdate = DateTime.Parse(savedtime);
+			DateTime lastdate = DateTime.Parse(savedtime, CultureInfo.InvariantCulture);
 			currentdiff = DateTime.Now - lastdate;
 		}
 		else

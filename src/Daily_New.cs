@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 
 public class Daily_New : MonoBehaviour {
@@ -25,19 +26,19 @@ public class Daily_New : MonoBehaviour {
 		else
 		{
 			
-			DateTime oldDate = DateTime.Parse (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, ""));
+			DateTime oldDate = DateTime.Parse (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, ""), CultureInfo.InvariantCulture);
 
-			ValidateDailyTime ();
+			ValidateDailyTime (false);
 		}
 	}
 
-	public void ValidateDailyTime()
+	public void ValidateDailyTime(bool played = true)
 	{
 		string dtime = string.Empty;
 
 		if(!PlayerPrefManager.hasKey(PlayerPrefManager.dailyCTime))
 		{
-			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays (1).ToString ());
+			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays (1).ToString (CultureInfo.InvariantCulture));
 			dtime = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, "");
 		}
 		else
@@ -45,16 +46,17 @@ public class Daily_New : MonoBehaviour {
 			dtime = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, "");
 		}
 
-		DateTime oldDate = DateTime.Parse(dtime);
+		DateTime oldDate = DateTime.Parse(dtime, CultureInfo.InvariantCulture);
 
 		remainingTime = oldDate - DateTime.Now;
 
 		Debug.Log (" remainig time span " + remainingTime + " Days" +remainingTime.Days +" hrs "+remainingTime.TotalHours);
-		//If the time is over, unlock challange
+		//If the time is over, unlock challange; playing it starts the next day's wait
 		if(remainingTime.TotalHours <= 0)
 		{
 			DailyChallengeTimer.DailyChallangeActive = true;
-			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays (1).ToString ());
+			if (played)
+				PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays (1).ToString (CultureInfo.InvariantCulture));
 		}						
 		else
 		{

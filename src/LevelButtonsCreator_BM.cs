@@ -65,7 +65,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
         {
             GameObject tempBtn = Instantiate(tile) as GameObject;
             tempBtn.transform.SetParent(this.transform);
-            Vector3 tmpPos = tempBtn.transform.position;
+            Vector3 tmpPos = tempBtn.transform.localPosition;
             tmpPos.x += i * spaceBetween;
             tempBtn.transform.localPosition = tmpPos;
             tempBtn.GetComponent<LevelSObject>().lvlNumber.text = "" + (i + 1);

@@ -163,9 +163,8 @@ public class Menu_BikeMaster : MonoBehaviour
             savedIndex = savedIndex + 1;
             PlayerPrefs.SetInt(StoreManager.DailyBonusIndex, savedIndex);
 
-            // Zeroes the first savedIndex slots of the in-memory array, so savedIndex must not
-            // exceed the array length.
-            for (int i = 0; i < savedIndex; i++)
+            // Zeroes the first savedIndex slots of the in-memory array, at most all of them.
+            for (int i = 0; i < savedIndex && i < day.Length; i++)
             {
                 day[i] = 0;
             }

@@ -43,8 +43,8 @@ public class MuteSounds : MonoBehaviour {
 
 	void updateSoundsStatus()
 	{
-		// Sound mute also mutes music, and unmuting turns music back on whatever the Music setting
-		// holds.
+		// Sound mute also mutes music, and unmuting turns music back on unless the Music setting
+		// holds it muted.
 		if (PlayerPrefs.GetInt ("Sound") == 1) {
 			SoundManager.obj.DisableSounds ();
 			SoundManager.obj.DisableMusic ();
@@ -55,7 +55,8 @@ public class MuteSounds : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			Debug.Log ("Sound On");
 			SoundManager.obj.EnableSounds ();
-			SoundManager.obj.EnableMusic ();
+			if (PlayerPrefs.GetInt ("Music") == 0)
+				SoundManager.obj.EnableMusic ();
 			thisImage.overrideSprite = unMuteTex;
 			}
 	

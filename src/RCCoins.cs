@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public class RCCoins : MonoBehaviour {
 	
@@ -25,7 +26,7 @@ public class RCCoins : MonoBehaviour {
 	{
 		
 		lasttime = DateTime.Now;
-		PlayerPrefs.SetString(keyy,lasttime.ToString());
+		PlayerPrefs.SetString(keyy,lasttime.ToString(CultureInfo.InvariantCulture));
 		
 	}
 	
@@ -38,7 +39,7 @@ public class RCCoins : MonoBehaviour {
 		if(PlayerPrefs.HasKey(keyy))
 		{
 			strr = PlayerPrefs.GetString(keyy);
-			DateTime dt = DateTime.Parse(strr);
+			DateTime dt = DateTime.Parse(strr, CultureInfo.InvariantCulture);
 			tspan = DateTime.Now - dt;
 		}else
 		{

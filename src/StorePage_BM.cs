@@ -106,7 +106,7 @@ public class StorePage_BM : MonoBehaviour
     public void gotoPage(int num)
     {
         iTween.MoveTo(Slider, iTween.Hash("position", pagePoses[num].localPosition, "time", 0.5f, "isLocal", true));
-        AtPosition = num;
+        AtPosition = index = num;
         handlePrvNxtButtons();
     }
 
@@ -119,7 +119,7 @@ public class StorePage_BM : MonoBehaviour
     public void MoveStorePageF()
     {
 
-        if (index < 4)
+        if (index < 3)
         {
             index += 1;
             iTween.MoveTo(Slider, iTween.Hash("x", StorePos[index], "time", 0.5f, "isLocal", true));

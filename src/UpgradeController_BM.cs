@@ -54,7 +54,7 @@ public class UpgradeController_BM : MonoBehaviour
 
     public Text _NameTxt;
 
-    private string currentSelection = "Pack";
+    private string currentSelection = "Bike";
 
     private int[] values = new int[]
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,6 +33,11 @@ public class DailySettingsTests : GameTest
 		Do("send DailyBonusPage ClaimTheBonus");
 		Assert.Equal(6000, Coins());
 		Assert.Equal(2, PlayerPrefs.GetInt("DayKey"));
+		PlayerPrefs.SetInt(StoreManager.DailyBonusIndex, 30); // a month of days shown
+		DayBack("DailyCoins");
+		Do("scene MainMenu", "wait 1");
+		Assert.Equal(31, PlayerPrefs.GetInt(StoreManager.DailyBonusIndex));
+		Assert.DoesNotContain("Exception", Log.ToString());
 	}
 
 	[Fact]
@@ -40,6 +46,9 @@ public class DailySettingsTests : GameTest
 		Menu();
 		int start = Coins();
 		Do("send DailyBonus_BM Open", "send DailyBonus_BM ClaimBonus", "send DailyBonus_BM ClaimBonus");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("th-TH"); // the device's locale changes
+		try { Do("send DailyBonus_BM ClaimBonus"); } finally { CultureInfo.CurrentCulture = culture; }
 		Assert.Equal(start + 1000, Coins());
 		Assert.True(Find("Day1").transform.Find("tick").gameObject.activeSelf);
 		Do("wait 0.6");
@@ -93,6 +102,8 @@ public class DailySettingsTests : GameTest
 		DayBack(PlayerPrefManager.dailyCTime);
 		Do("send DailyChallangePage_BM OpenMenu", "send DailyChallangePage_BM Open", "wait 1");
 		Assert.True(Active("YesPop"));
+		Do("send DailyChallangePage_BM OpenMenu", "send DailyChallangePage_BM Open", "wait 1"); // only looked at, not played
+		Assert.True(Active("YesPop"));
 	}
 
 	[Fact]
@@ -115,6 +126,9 @@ public class DailySettingsTests : GameTest
 		Do("send MuteSounds OnClick", "send MuteMusic OnClick");
 		Assert.False(SoundManager.obj.SOURCE2.mute);
 		Assert.True(SoundManager.obj.MUSICSOURCE[0].isPlaying);
+		Do("send MuteMusic OnClick", "send MuteSounds OnClick", "send MuteSounds OnClick");
+		Assert.False(SoundManager.obj.SOURCE2.mute);
+		Assert.True(SoundManager.obj.MUSICSOURCE[0].mute);
 	}
 
 	[Fact]

@@ -24,6 +24,7 @@ public class GarageStoreTests : GameTest
 		Assert.Equal("Street", Text("_NameTxt"));
 		Assert.Equal("Available", Text("itemPriceTxt2"));
 		Assert.Equal("bike2", Get<BikeUpgrade_Menu>("BikeUpgrade_Menu").bikeBody.material.mainTexture.name);
+		Assert.Equal("jacket1", Get<RBike_Upgrade>("RBike_Upgrade").anim_jacket.material.mainTexture.name);
 		Do("send Next_Bike OnMouseDown", "wait 2.5");
 		Assert.Equal("20000", Text("itemPriceTxt"));
 		Assert.True(Active("BuyButtonOnBike"));
@@ -50,15 +51,19 @@ public class GarageStoreTests : GameTest
 	}
 
 	[Fact]
-	public void ChosenJerseyIsHandedToTheModelAndForPlay()
+	public void ChosenJerseyAndPantsAreHandedToTheModelAndForPlay()
 	{
 		Menu();
 		PlayerPrefsX.SetIntArray(PlayerPrefManager.shirtsUnlocked, new[] { 1, 1, 0, 1, 1, 1, 1, 1, 1, 1 });
+		PlayerPrefsX.SetIntArray(PlayerPrefManager.pantsUnlocked, new[] { 1, 0, 1, 1, 1, 1, 1, 1, 1, 1 });
 		OpenGarage();
 		Do("send UpgradeController_BM SelectCategory Jersey", "send UpgradeController_BM chooseItem 3");
 		Assert.Equal("jacket3", Get<RBike_Upgrade>("RBike_Upgrade").anim_jacket.material.mainTexture.name);
 		Assert.Equal(3, BikeUpgrade.current_jacket);
 		Assert.Equal(1, BikeUpgrade.current_bike);
+		Do("send UpgradeController_BM SelectCategory Pants", "send UpgradeController_BM chooseItem 2");
+		Assert.Equal("pant2", Get<RBike_Upgrade>("RBike_Upgrade").anim_pant.material.mainTexture.name);
+		Assert.Equal(2, BikeUpgrade.current_pant);
 	}
 
 	[Fact]
@@ -149,6 +154,11 @@ public class GarageStoreTests : GameTest
 		Assert.False(PlayerPrefs.HasKey(PlayerPrefManager.totalCoinsHave));
 		Assert.False(PlayerPrefs.HasKey(PlayerPrefManager.bikesAlreadyUnlocked));
 		Assert.False(PlayerPrefs.HasKey("NoAdsRequired"));
+		Do("send StorePage_BM MoveStorePageF", "send StorePage_BM MoveStorePageF", "send StorePage_BM MoveStorePageF");
+		Assert.False(Active("prvNxtBtns1"));
+		Do("send StorePage_BM gotoPage 0");
+		Assert.False(Active("prvNxtBtns0"));
+		Assert.True(Active("prvNxtBtns1"));
 	}
 
 	[Fact]

@@ -150,6 +150,8 @@ public class MenuFlowTests : GameTest
 		Assert.Equal(Enumerable.Range(1, 15).Select(i => "" + i), row.lvlButtons.Select(b => b.lvlNumber.text));
 		Assert.Equal(new[] { 0, 0, 0, 1 }, row.lvlButtons.Take(4).Select(b => b.isLock));
 		Assert.Equal(3, LevelSelection_BikeMaster.SelectedLevel);
+		Do("send LevelSelection_BikeMaster OpenWorldSelection", "send SelectWorld_BM SelectWorld 1", "wait 1"); // the row has moved to level 3
+		Assert.Equal(Enumerable.Range(0, 15).Select(i => 5f * i), row.lvlButtons.Select(b => b.transform.localPosition.x));
 
 		Do("drag 800 300 550 300", "wait 1", "send LevelSelection_BikeMaster OpenUpgrade");
 		Assert.Equal(4, LevelSelection_BikeMaster.SelectedLevel);

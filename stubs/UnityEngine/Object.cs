@@ -54,6 +54,9 @@ namespace UnityEngine
 			GameObject root = CloneTree(go, map);
 			Transform rt = root.transform;
 			rt.m_parent = null;
+			// As in the engine, a clone of a child object starts at the root where the original stands in the world.
+			Transform ot = go.transform;
+			if (!pos.HasValue && ot.m_parent != null) { rt.m_localPosition = ot.position; rt.m_localRotation = ot.rotation; rt.m_localScale = ot.lossyScale; rt.m_hintValid = false; }
 			if (pos.HasValue) { rt.m_localPosition = pos.Value; rt.m_localRotation = rot.Value; rt.m_hintValid = false; }
 			root.m_name = go.m_name + "(Clone)";
 			foreach (var pair in map) CopyFields(pair.Key, pair.Value, map);
