@@ -109,6 +109,7 @@ public class BS_Menu : MonoBehaviour {
             PlayerPrefs.SetInt(StoreManager.InAppStarCount,0);
         }
 
+		CheckstarFun ();
 		CheckWolrdLock ();
 
 		Time.timeScale = 1;

@@ -36,6 +36,7 @@ public class DailyChallangePage_BM : MonoBehaviour {
 		{
 			iTween.Stop(obj);
 			iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", delay));
+			delay += 0.2f;
 		}
 		
 		foreach(GameObject obj in objectsType3)

@@ -106,6 +106,7 @@ public class LevelSelection : MonoBehaviour {
     public void UpdatePageStatus()
     {
         Debug.Log("-- UpdatePageStatus "+BackNavController.pageNavigationStr);
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         // The panel name is added to the navigation string only once.
         if (!BackNavController.pageNavigationStr.Contains("" + name))

@@ -76,6 +76,8 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 
     public void OpenUpgrade()
     {
+        // SelectedLevel is 0 until a level has been picked.
+        if (SelectedLevel < 1) return;
         Debug.Log("SelectedLevel " + SelectedLevel + " stats " + levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock);
         if (levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock == 0)
         {

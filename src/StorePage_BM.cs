@@ -56,7 +56,7 @@ public class StorePage_BM : MonoBehaviour
         delay = 0.2f;
         for (int i = 0; i < objectsType2.Length; i++)
         {
-            LeanTween.cancel(objectsType2[i]);
+            iTween.Stop(objectsType2[i]);
             iTween.MoveFrom(objectsType2[i], iTween.Hash("y", objectsType2[i].transform.position.y - val, "time", 0.5f, "delay", delay));
             delay += 0.1f;
         }
@@ -179,6 +179,7 @@ public class StorePage_BM : MonoBehaviour
 
     public void UpdatePageStatus()
     {
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         if (!(BackNavController.pageNavigationStr.Contains("" + name)))
         {

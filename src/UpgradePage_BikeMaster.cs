@@ -93,7 +93,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
                 PlayerPrefs.SetInt("FirstTimeOpen", 1);
             }
 
-            if (bikeUpgradeVisits % 3 == 0)
+            else if (bikeUpgradeVisits % 3 == 0)
             {
                 bikeUpgradeVisits = 0;
                 discountRef.AssignText("Share to support");
@@ -226,6 +226,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
     public void UpdatePageStatus()
     {
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         if (!BackNavController.pageNavigationStr.Contains(string.Empty + name))
         {

@@ -81,7 +81,8 @@ public class WolrdSelection : MonoBehaviour
 
     public void UpdatePageStatus()
     {
-        // This subscribes again on every Open. The name is added to pageNavigationStr only once.
+        // The handler is subscribed once however often the page opens, and the name added to pageNavigationStr once.
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         if (!BackNavController.pageNavigationStr.Contains("" + this.name))
         {

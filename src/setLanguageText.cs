@@ -115,7 +115,7 @@ public class setLanguageText : MonoBehaviour {
 				}
 			}
 			if (txtRef != null) {
-				txtRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
+				txtRef.font = languageSetup.langObj.index == 1 && isButton ? languageSetup.langObj.buttonsFont : languageSetup.langObj.LanguageFonts [fontIndex];
 				txtRef.text = textFrmXml;
 			}
 			if(TextReff != null){
