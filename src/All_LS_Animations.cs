@@ -38,18 +38,18 @@ public class All_LS_Animations : MonoBehaviour
 	{
 		// ScaleBy multiplies the current scale; pingPong swings between the start scale and that
 		// product.
-		iTween.ScaleBy (gameObject,iTween.Hash("x",ScaleX, "y",ScaleY , "z",ScaleZ, "time",Time,"dealy",Delay,"easeType", iTween.EaseType.easeInOutSine,"islocal",true,"loopType",iTween.LoopType.pingPong));
+		iTween.ScaleBy (gameObject,iTween.Hash("x",ScaleX, "y",ScaleY , "z",ScaleZ, "time",Time,"delay",Delay,"easeType", iTween.EaseType.easeInOutSine,"islocal",true,"loopType",iTween.LoopType.pingPong));
 	}
 	public void OnRotate ()
 	{
 		// Starting at the negated angles makes pingPong swing from -R to +R; for example, RotateZ
 		// 15 swings from -15 to 15.
 		gameObject.transform.eulerAngles = new Vector3 (-RotateX , -RotateY ,-RotateZ);
-		iTween.RotateTo (gameObject,iTween.Hash("x",RotateX, "y",RotateY , "z",RotateZ, "time",Time,"dealy",Delay,"easeType", iTween.EaseType.easeInOutSine,"islocal",true,"loopType",iTween.LoopType.pingPong));
+		iTween.RotateTo (gameObject,iTween.Hash("x",RotateX, "y",RotateY , "z",RotateZ, "time",Time,"delay",Delay,"easeType", iTween.EaseType.easeInOutSine,"islocal",true,"loopType",iTween.LoopType.pingPong));
 	}
 	void OnPunch ()
 	{
-		iTween.PunchScale (gameObject,iTween.Hash("y",PunchY , "time",Time,"dealy",Delay,"islocal",true, "loopType", iTween.LoopType.loop));
+		iTween.PunchScale (gameObject,iTween.Hash("y",PunchY , "time",Time,"delay",Delay,"islocal",true, "loopType", iTween.LoopType.loop));
 	}
 	public void StopTween ()
 	{

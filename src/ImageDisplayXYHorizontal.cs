@@ -91,9 +91,9 @@ using UnityEngine;
 			float y = tweenObject.transform.localPosition.y;
 			if(displayAll){ // displays all of the images with the details
 				for(int i = 0; i < img.Length; i++){
-					// Half-size images spaced at two thirds of the width. The row scrolls by one
-					// full width per swipe step.
-					rect = new Rect(x + imgRect.width/1.5f * i - swipeCtrl.smoothValue.x * imgRect.width, y,
+					// Half-size images spaced at two thirds of the width. The row scrolls by that
+					// spacing per swipe step.
+					rect = new Rect(x + imgRect.width/1.5f * i - swipeCtrl.smoothValue.x * imgRect.width/1.5f, y,
 					                imgRect.width/2, imgRect.height/2);
 					GUI.DrawTexture(rect, img[i]);
 					// An empty style draws no button background over the image.

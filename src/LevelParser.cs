@@ -161,7 +161,7 @@ public class LevelParser : MonoBehaviour  {
 		
 		print(PlayerPrefs.GetString("ulevelss") + "...levelpath"+ levelpath);
 		
-		if(!PlayerPrefs.GetString("ulevelss").Contains(levelpath)){
+		if(System.Array.IndexOf(PlayerPrefs.GetString("ulevelss").Split('_'), levelpath) < 0){
 			print("loadMyObjectsAfterSceneLoad saved levelcodes in local database="+PlayerPrefs.GetString("ulevelss"));
 			print(PlayerPrefs.GetString("ulevelss").Length +"    Length");
 			// The list is joined with "_"; a list shorter than two characters gets no leading

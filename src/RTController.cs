@@ -289,22 +289,22 @@ public class RTController : MonoBehaviour
                 {
                     if (TutorialCheck.HelpCount == 1)
                     {
-                        if (selectedObject.name != "Curve90")
+                        if (!selectedObject || selectedObject.name != "Curve90")
                         {
                             return;
                         }
                     }
                     else if (TutorialCheck.HelpCount == 5)
                     {
-                        print(selectedObject.name + " aaaaaaaaaa");
-                        if (selectedObject.name != "One4CircleSmall")
+                        print((selectedObject ? selectedObject.name : "") + " aaaaaaaaaa");
+                        if (!selectedObject || selectedObject.name != "One4CircleSmall")
                         {
                             return;
                         }
                     }
                     else if (TutorialCheck.HelpCount == 7)
                     {
-                        if (selectedObject.name != "BoxBiglThin")
+                        if (!selectedObject || selectedObject.name != "BoxBiglThin")
                         {
                             currentSelectedObject = null;
                             selectedObject = null;

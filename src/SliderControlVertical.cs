@@ -40,8 +40,8 @@ public class SliderControlVertical : MonoBehaviour
         iconArray = new GameObject[totalButtons];
         // Builds now if the data is already loaded; otherwise topLevelsReadyEvent, subscribed in
         // OnEnable, triggers the build.
-        checkDataReadyForTiles();
         dataErrorText.text = string.Empty;
+        checkDataReadyForTiles();
         print("NetworkReachability.NotReachable " + Application.internetReachability);
         if (Application.internetReachability == NetworkReachability.NotReachable)
             dataErrorText.text = "Network Error..Pls check Internet..";

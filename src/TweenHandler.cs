@@ -309,11 +309,10 @@ public class TweenHandler : MonoBehaviour {
 			}				
 			else
 			{
-				// Tweens toward the alpha captured on enable; the completion handler then sets
-				// alpha to 0.
+				// Fades out to 0, as the Text branch does.
 				iTween.ValueTo (this.gameObject,iTween.Hash(
 					"from",this.gameObject.GetComponent<UnityEngine.UI.Image>().color.a,
-					"to",mc_Originalcolor.a,
+					"to",0,
 					"Time", mf_Time,
 					"delay",mf_RevDelay,			
 					"easetype", effectType,
@@ -338,7 +337,7 @@ public class TweenHandler : MonoBehaviour {
 		if (mb_WithAlphaFade) {
 			iTween.ValueTo (this.gameObject,iTween.Hash(
 				"from",this.gameObject.GetComponent<UnityEngine.UI.Image>().color.a,
-				"to",mc_Originalcolor.a,
+				"to",0,
 				"Time", mf_Time,
 				"delay",mf_RevDelay,			
 				"easetype", effectType,

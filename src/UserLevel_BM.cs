@@ -19,7 +19,7 @@ public class UserLevel_BM : MonoBehaviour
         levelNameString = voo.levelname;
         Name.text = voo.uname;
         totalPlays.text = "Plays   " + voo.played;
-        if (PlayerPrefs.GetString("ulevelss", string.Empty).Contains(voo.levelname))
+        if (System.Array.IndexOf(PlayerPrefs.GetString("ulevelss", string.Empty).Split('_'), voo.levelname) >= 0)
         {
             tick.SetActive(true);
         }

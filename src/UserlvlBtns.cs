@@ -22,7 +22,7 @@ public class UserlvlBtns : MonoBehaviour
     {
         // Group2 starts transparent, so only Group1's tabs are visible until nextDownTabs brings
         // Group2 in.
-        iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01, "easytype", "easeInExpo"));
+        iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01, "easetype", "easeInExpo"));
     }
 
     // Update is called once per frame
@@ -69,16 +69,16 @@ public class UserlvlBtns : MonoBehaviour
             {
                 // Group1 slides off to x = -1 while Group2 moves to the visible x and fades in.
                 // prevDownTabs reverses this and sends Group2 out to 1.19058.
-                iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", -1f, "time", 0.8f, "delay", 0.05, "easytype", "easeInExpo"));
+                iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", -1f, "time", 0.8f, "delay", 0.05, "easetype", "easeInExpo"));
 
-                iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", 0.1282493f, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo"));
-                iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.05, "easytype", "easeInExpo"));
+                iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", 0.1282493f, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo"));
+                iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.05, "easetype", "easeInExpo"));
             }
             if (GameObject.Find("prevDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition))
             {
-                iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", 1.19058f, "time", 0.8f, "delay", 0.05, "easytype", "easeInExpo"));
-                iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", 0.1282493f, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo"));
-                iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.1, "easytype", "easeInExpo"));
+                iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", 1.19058f, "time", 0.8f, "delay", 0.05, "easetype", "easeInExpo"));
+                iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", 0.1282493f, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo"));
+                iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.1, "easetype", "easeInExpo"));
             }
 
             // Because of the else-if chain, only the first matching tab acts. Old tiles are

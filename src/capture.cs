@@ -31,6 +31,7 @@ public class capture : MonoBehaviour
         if (Count < 2)
         {
         MonoBehaviour.print("Count" + Count);
+            if (tex[Count]) Destroy(tex[Count]);
             tex[Count] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.75f), Mathf.CeilToInt((float)Screen.height), TextureFormat.RGB24, false, false);
             yield return new WaitForEndOfFrame();
         tex[Count].ReadPixels(new Rect(Screen.width / 4, 0, Screen.width / 1.75f, Screen.height/1.05f), 0, 0);

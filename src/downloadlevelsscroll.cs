@@ -18,7 +18,7 @@ public class downloadlevelsscroll : MonoBehaviour {
 	}
 	public void setDownloadedItems()
 	{
-		string[] items = PlayerPrefs.GetString("ulevels").Split('_');
+		string[] items = PlayerPrefs.GetString("ulevels").Split(new[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
 		print("user player pref=="+PlayerPrefs.GetString("ulevels"));
 		for(int i=0; i <items.Length ; i++)
 		{

@@ -73,7 +73,7 @@ public class publishPop_BM : MonoBehaviour
 		{
 				AllMenuController_BikeMaster.startwithPage = 1;
 				GameController.starsCollected = 0;
-				GoHome ();
+				GoHomeMain ();
 		}
 
 		public void ShowPublishedCode (string str)

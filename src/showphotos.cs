@@ -17,6 +17,8 @@ public class showphotos : MonoBehaviour
 
     public void ShowImage()
     {
+        if (Textures[0]) Destroy(Textures[0]);
+        if (Spr1) Destroy(Spr1);
         Textures[0] = new Texture2D(Screen.width, Screen.height);
         Textures[0].LoadImage(capture.Photosarray[0]);
 

@@ -145,6 +145,8 @@ public class OldMenuTests : GameTest
 		Assert.Null(capture.Photosarray[0]);
 		Do("send capture CapaturePic");
 		Assert.NotNull(capture.Photosarray[0]);
+		Do("send capture CapaturePic"); // a second photo is kept beside the first
+		Assert.NotNull(capture.Photosarray[1]);
 	}
 
 	[Fact]
@@ -173,7 +175,9 @@ public class OldMenuTests : GameTest
 		Assert.Equal(1f, fill.color.a);
 		Assert.True(fill.enabled);
 
-		Do("send PageAnimHandler Call_TweenOut", "wait 1");
+		Do("send PageAnimHandler Call_TweenOut", "wait 0.25");
+		Assert.True(fill.color.a < 1); // fading out, not held opaque
+		Do("wait 0.75");
 		Assert.Equal(-1000f, slide.localPosition.x);
 		Assert.Equal(Vector3.zero, scale.localScale);
 		Assert.Equal(0f, text.color.a);

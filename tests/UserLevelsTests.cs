@@ -101,6 +101,20 @@ public class UserLevelsTests : GameTest, IDisposable
 	}
 
 	[Fact]
+	public void EditorTutorialStepWithNothingSelectedIgnoresAHitOnTheGizmo()
+	{
+		Start("LevelEditor", 1);
+		TutorialCheck.inTutorialMoode = true;
+		Find("RTController").transform.position = new Vector3(0, 0, -3);
+		foreach (int step in new[] { 1, 5, 7 })
+		{
+			TutorialCheck.HelpCount = step;
+			Do("click 640 360", "wait 0.1");
+		}
+		Assert.DoesNotContain("NullReferenceException", Log.ToString());
+	}
+
+	[Fact]
 	public void SavedLevelIsListedForEditingAndSavedAgainUnderItsCode()
 	{
 		NewLevelInEditor();
@@ -151,8 +165,13 @@ public class UserLevelsTests : GameTest, IDisposable
 		Assert.True(Active("Level_User") && Active("publishPop_BM"));
 		Assert.Equal("4500", Get<GUIText>("Totallevelscore").text);
 		Assert.Equal(2250, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Do("send publishPop_BM Replay", "wait 115", "trigger BikeCollisionBody LevelComplete_End", "wait 1");
+		Assert.Equal("4500", Get<GUIText>("Totallevelscore").text); // 1:55 is within distance 2's 2:50
 
-		Do("scene MainMenu", "send Menu_BikeMaster OpenUserLevels", "send UserLevels_BM OpenDownloadedLevels", "wait 1");
+		Do("send publishPop_BM NextLevel", "wait 1"); // to the menu, not back to the user levels
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.False(Active("UserLevelsPage"));
+		Do("send Menu_BikeMaster OpenUserLevels", "send UserLevels_BM OpenDownloadedLevels", "wait 1");
 		Assert.True(Tile("tick").gameObject.activeSelf);
 		Assert.Equal("Plays   1", Tile("totalPlays").GetComponent<Text>().text);
 	}
