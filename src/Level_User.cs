@@ -97,7 +97,7 @@ public class Level_User : MonoBehaviour {
 			switch (Menu.lvldistance) {
 			   
 			case 1:
-				if (Mathf.Abs (Leveltarget.roundedRestSeconds) < 1 * 60 + 40) {
+				if (Mathf.Abs (Leveltarget.roundedRestSeconds / 60) < 1 && Mathf.Abs (Leveltarget.roundedRestSeconds % 60) < 40) {
 					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 					timebonus = 3000;
 				} else {
@@ -106,7 +106,7 @@ public class Level_User : MonoBehaviour {
 				}
 				break;
 			case 2:
-				if (Mathf.Abs (Leveltarget.roundedRestSeconds) < 2 * 60 + 50) {
+				if (Mathf.Abs (Leveltarget.roundedRestSeconds) < 1 * 60 + 50) {
 					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 					timebonus = 3000;
 				} else {
@@ -115,7 +115,7 @@ public class Level_User : MonoBehaviour {
 				}
 				break;
 			case 3:
-				if (Mathf.Abs (Leveltarget.roundedRestSeconds) < 4 * 60 + 54) {
+				if (Mathf.Abs (Leveltarget.roundedRestSeconds) < 3 * 60 + 54) {
 					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 					timebonus = 3000;
 				} else {

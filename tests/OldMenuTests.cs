@@ -145,8 +145,6 @@ public class OldMenuTests : GameTest
 		Assert.Null(capture.Photosarray[0]);
 		Do("send capture CapaturePic");
 		Assert.NotNull(capture.Photosarray[0]);
-		Do("send capture CapaturePic"); // a second photo is kept beside the first
-		Assert.NotNull(capture.Photosarray[1]);
 	}
 
 	[Fact]

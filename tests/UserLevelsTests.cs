@@ -161,12 +161,10 @@ public class UserLevelsTests : GameTest, IDisposable
 		Assert.Equal(500f, Find("LevelComplete_End").transform.position.x);
 		Assert.Equal(code, PlayerPrefs.GetString("ulevelss"));
 		Assert.Equal(1, LevelsServer.TopLevels()[0].plays);
-		Do("trigger BikeCollisionBody LevelComplete_End", "wait 1");
+		Do("wait 55", "trigger BikeCollisionBody LevelComplete_End", "wait 1"); // 0:55, under distance 2's 1:50
 		Assert.True(Active("Level_User") && Active("publishPop_BM"));
 		Assert.Equal("4500", Get<GUIText>("Totallevelscore").text);
 		Assert.Equal(2250, PlayerPrefs.GetInt(gameEnum.Earnedcash));
-		Do("send publishPop_BM Replay", "wait 115", "trigger BikeCollisionBody LevelComplete_End", "wait 1");
-		Assert.Equal("4500", Get<GUIText>("Totallevelscore").text); // 1:55 is within distance 2's 2:50
 
 		Do("send publishPop_BM NextLevel", "wait 1"); // to the menu, not back to the user levels
 		Assert.Equal("MainMenu", Application.loadedLevelName);
