@@ -184,7 +184,7 @@ public class RBike :MonoBehaviour
 			if (!this.isRegenerating)
 			{
 				this.isRegenerating = true;
-				base.Invoke("Regenerate", 1f);
+				Invoke("Regenerate", 1f);
 			}
 		}
 		else
@@ -241,11 +241,11 @@ public class RBike :MonoBehaviour
 		if (UnityEngine.Application.loadedLevelName != "LevelEditor" && UnityEngine.Application.loadedLevelName != "LEVEL_USERS")
 		{
 			Debug.Log("notify lfail to GameCOntroller");
-			base.Invoke("NotifyLevelFail", val);
+			Invoke("NotifyLevelFail", val);
 		}
 		else
 		{
-			base.Invoke("NotifyLevelFail", 0.5f);
+			Invoke("NotifyLevelFail", 0.5f);
 		}
 		if (SoundManager.obj && !GameController.isLevelCompleted)
 		{
@@ -420,10 +420,10 @@ public class RBike :MonoBehaviour
 		{
 			SmoothFollowCs.mee.Islongview = (SmoothFollowCs.mee.Islongview2 = (SmoothFollowCs.mee.Islongview3 = false));
 		}
-		Vector2 vector = frontwheel.transform.position - base.transform.up * (wheelradius + 0.01f);
-		Vector2 vector2 = backwheel.transform.position - base.transform.up * (wheelradius + 0.01f);
-		rayHit_front = Physics2D.Raycast(vector, -base.transform.up, wheelradius + 0.01f);
-		rayHit_back = Physics2D.Raycast(vector2, -base.transform.up, wheelradius + 0.01f);
+		Vector2 frontRayOrigin = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
+		Vector2 backRayOrigin = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
+		rayHit_front = Physics2D.Raycast(frontRayOrigin, -transform.up, wheelradius + 0.01f);
+		rayHit_back = Physics2D.Raycast(backRayOrigin, -transform.up, wheelradius + 0.01f);
 		BikeDirection = frontwheel.position - backwheel.position;
 		BikeDirection.Normalize();
 		angvel = -_horizontal * 80f;
@@ -529,7 +529,7 @@ public class RBike :MonoBehaviour
 	{
 		if (!Isbooster)
 		{
-			base.StartCoroutine(AddBForce());
+			StartCoroutine(AddBForce());
 		}
 	}
 
@@ -589,7 +589,7 @@ public class RBike :MonoBehaviour
 		{
 			if (rayHit_back.collider != null)
 			{
-				body.AddForce(((base.transform.up * 12000f)));
+				body.AddForce(transform.up * 12000f);
 				body.AddForce(BikeDirection * 2000f);
 			}
 			yield return new WaitForSeconds(0.01f);
