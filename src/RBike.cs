@@ -109,7 +109,7 @@ public class RBike :MonoBehaviour
 
 	private float SpeedofBike;
 
-	private int aa;
+	private int hipPush;
 
 	private bool Isbooster;
 
@@ -234,8 +234,7 @@ public class RBike :MonoBehaviour
 		Menu_BikeMaster.goingtoFail = true;
 		SmoothFollowCs.mee.Islongview2 = false;
 		GetComponent<Rigidbody2D>().isKinematic = true;
-		Rigidbody2D component = GetComponent<Rigidbody2D>();
-		component.velocity =new Vector2 (0,0);
+		GetComponent<Rigidbody2D>().velocity =new Vector2 (0,0);
 		bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
 		frontwheel.isKinematic = (backwheel.isKinematic = true);
 		if (UnityEngine.Application.loadedLevelName != "LevelEditor" && UnityEngine.Application.loadedLevelName != "LEVEL_USERS")
@@ -403,8 +402,8 @@ public class RBike :MonoBehaviour
 			{
 				CharController.obj.RidePose();
 			}
-			aa = UnityEngine.Random.Range(100, 400);
-			Hipp.GetComponent<Rigidbody>().AddForce((float)(-1 * aa), 400f, 0f);
+			hipPush = UnityEngine.Random.Range(100, 400);
+			Hipp.GetComponent<Rigidbody>().AddForce((float)(-1 * hipPush), 400f, 0f);
 		}
 		else if (_vertical == 0f)
 		{

@@ -120,7 +120,7 @@ void Awake()
 		_horizontal = _horiz;
 		_vertical = _vert;
 	}
-    int aa;
+    int hipPush;
     bool Isbooster;
 	void Update () {
 
@@ -186,9 +186,9 @@ void Awake()
 		if (_vertical > 0.0f && _horizontal == 0.0f) {
 		
 		CharController.obj.RidePose();
-		aa=Random.Range(100,400);
+		hipPush=Random.Range(100,400);
 		
-		Hipp.GetComponent<Rigidbody>().AddForce(-1*aa,400,0);
+		Hipp.GetComponent<Rigidbody>().AddForce(-1*hipPush,400,0);
 
 	}
 	
