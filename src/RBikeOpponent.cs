@@ -36,7 +36,7 @@ void Awake()
 
 	// Use this for initialization
 	void Start () {
-        LeanJoyStick =  GameObject.Find("LeanJoyStick") as GameObject;
+        LeanJoyStick =  GameObject.Find("LeanJoyStick");
 		body = GetComponent<Rigidbody2D>();
         body.centerOfMass = new Vector2(COM.localPosition.x, COM.localPosition.y);
 		PhChar.SetActive (false);
@@ -55,9 +55,9 @@ void Awake()
 	
 	void Regenerate()
     {
-        Vector3 v = transform.position;
-        v.y += 2;
-        transform.position = v;
+        Vector3 position = transform.position;
+        position.y += 2;
+        transform.position = position;
         transform.rotation = Quaternion.Euler(Vector3.zero);
         isRegenerating=false;
     }
@@ -210,11 +210,11 @@ void Awake()
 				}
 
 
-		Vector2 dirFront = (Vector2)(frontwheel.transform.position - transform.up * (wheelradius + 0.01f));
-		Vector2 dirBack = (Vector2)(backwheel.transform.position - transform.up * (wheelradius + 0.01f));
+		Vector2 frontRayOrigin = (Vector2)(frontwheel.transform.position - transform.up * (wheelradius + 0.01f));
+		Vector2 backRayOrigin = (Vector2)(backwheel.transform.position - transform.up * (wheelradius + 0.01f));
 		
-		rayHit_front = Physics2D.Raycast (dirFront, -transform.up, wheelradius + 0.01f);
-		rayHit_back = Physics2D.Raycast (dirBack, -transform.up, wheelradius + 0.01f);
+		rayHit_front = Physics2D.Raycast (frontRayOrigin, -transform.up, wheelradius + 0.01f);
+		rayHit_back = Physics2D.Raycast (backRayOrigin, -transform.up, wheelradius + 0.01f);
 		
 
 		
@@ -276,11 +276,11 @@ void Awake()
 		
 		FSuspension.transform.position = frontwheel.transform.position;
 		
-		Vector3 r = backwheel.transform.position - BWheelRod.transform.position;
-		Vector3 v = BWheelRod.transform.eulerAngles;
-		float angle = Mathf.Atan2(r.y,r.x);
-		v.z = angle * Mathf.Rad2Deg ;
-		BWheelRod.transform.eulerAngles = v;
+		Vector3 rodDirection = backwheel.transform.position - BWheelRod.transform.position;
+		Vector3 rodAngles = BWheelRod.transform.eulerAngles;
+		float angle = Mathf.Atan2(rodDirection.y,rodDirection.x);
+		rodAngles.z = angle * Mathf.Rad2Deg ;
+		BWheelRod.transform.eulerAngles = rodAngles;
 		
 		if (Speed_txt != null) {
 		  	Speed_txt.text = "Speed : "+body.velocity.x+ " : "+_horizontal;
