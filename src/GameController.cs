@@ -219,7 +219,7 @@ public class GameController : MonoBehaviour
         {
             AchievementsUnlocker.instance.UnlockAchievement();
         }
-        RateLevelNo = LevelsManager.levelToLoad + 1; // the level played (a replay kept the last world offset)
+        RateLevelNo = LevelsManager.levelToLoad + 1; // the level played
         switch (SelectWorld_BM.selectedWorld)
         {
             case 1:
@@ -342,19 +342,19 @@ public class GameController : MonoBehaviour
         TotalScore = Mathf.Abs(Mathf.Clamp(TotalScore, 0, 100090));
     }
 
-    void yourScoreTween1(int aa2)
+    void yourScoreTween1(int score)
     {
-        summaryTxts[0].text = aa2.ToString();
+        summaryTxts[0].text = score.ToString();
     }
 
-    void yourScoreTween2(int aa2)
+    void yourScoreTween2(int score)
     {
-        summaryTxts[1].text = aa2.ToString();
+        summaryTxts[1].text = score.ToString();
     }
 
-    void yourScoreTween3(int aa2)
+    void yourScoreTween3(int score)
     {
-        summaryTxts[2].text = aa2.ToString();
+        summaryTxts[2].text = score.ToString();
     }
 
     void StopCamera()
@@ -380,7 +380,7 @@ public class GameController : MonoBehaviour
 
     IEnumerator showLevelCompAnim()
     {
-        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]) as GameObject;
+        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]);
         eff.transform.position = lcEffectsPos- new Vector3(zpos[0],-3,0);
 		for (int i = 0; i < 3; i++)
 		{
