@@ -40,9 +40,9 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 		if((LevelsManager.levelToLoad+1)==PlayerPrefs.GetInt (StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]) && LevelsManager.levelToLoad + 1 < MaxLevelNo)
 		{
 			
-			int noOfArrestedCrosses=PlayerPrefs.GetInt (StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
-			noOfArrestedCrosses++;
-			PlayerPrefs.SetInt (StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1],noOfArrestedCrosses);
+			int levelsUnlocked=PlayerPrefs.GetInt (StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
+			levelsUnlocked++;
+			PlayerPrefs.SetInt (StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1],levelsUnlocked);
 		}
 
 		// Start runs after the first OnEnable, but activateBtns waits 0.1 s before showing these
