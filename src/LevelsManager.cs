@@ -11,7 +11,7 @@ public class LevelsManager : MonoBehaviour
     public GameObject[] levels_w4;
     public GameObject[] levels_w5;
 
-    GameObject gob;
+    GameObject levelObject;
     public static int levelToLoad = 0;
 
     void Awake()
@@ -20,31 +20,31 @@ public class LevelsManager : MonoBehaviour
         switch (SelectWorld_BM.selectedWorld)
         {
             case 1:
-                gob=Instantiate(levels_w1[levelToLoad]);
+                levelObject=Instantiate(levels_w1[levelToLoad]);
                 RenderSettings.skybox = WorldSky[0];
                 GameObject skyBg = Instantiate(Levels_Bg[0]).gameObject;
                 levelToLogFirebase = levelToLoad + 1;
                 break;
             case 2:
-                gob = Instantiate(levels_w2[levelToLoad]);
+                levelObject = Instantiate(levels_w2[levelToLoad]);
                 RenderSettings.skybox = WorldSky[1];
                 GameObject skyBg1 = Instantiate(Levels_Bg[1]).gameObject;
                 levelToLogFirebase = levelToLoad + 15 + 1;
                 break;
             case 3:
-                gob = Instantiate(levels_w3[levelToLoad]);
+                levelObject = Instantiate(levels_w3[levelToLoad]);
                 RenderSettings.skybox = WorldSky[2];
                 GameObject skyBg2 = Instantiate(Levels_Bg[2]).gameObject;
                 levelToLogFirebase = levelToLoad + 30 + 1;
                 break;
             case 4:
-                gob = Instantiate(levels_w4[levelToLoad]);
+                levelObject = Instantiate(levels_w4[levelToLoad]);
                 RenderSettings.skybox = WorldSky[3];
                 GameObject skyBg3 = Instantiate(Levels_Bg[3]).gameObject;
                 levelToLogFirebase = levelToLoad + 45 + 1;
                 break;
             case 5:
-                gob = Instantiate(levels_w5[levelToLoad]);
+                levelObject = Instantiate(levels_w5[levelToLoad]);
                 RenderSettings.skybox = WorldSky[4];
                 GameObject skyBg4 = Instantiate(Levels_Bg[4]).gameObject;
                 levelToLogFirebase = levelToLoad + 60 + 1;
@@ -58,7 +58,7 @@ public class LevelsManager : MonoBehaviour
     {
         if (Menu_BikeMaster.IsMultiPlayer)
         {
-            BikeUpgrade.Instance.FinalPosition = gob.GetComponentInChildren<LevelFinishTrigger>().transform.position;
+            BikeUpgrade.Instance.FinalPosition = levelObject.GetComponentInChildren<LevelFinishTrigger>().transform.position;
             BikeUpgrade.Instance.distance =
                 Mathf.Abs(BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
         }
@@ -66,9 +66,7 @@ public class LevelsManager : MonoBehaviour
 
     public static string GetThemeFrmLvl(int lvl)
     {
-        string result = string.Empty;
-
-        return result;
+        return string.Empty;
     }
 }
 
