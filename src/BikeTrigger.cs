@@ -27,8 +27,8 @@ public class BikeTrigger : MonoBehaviour
             if (col.gameObject.name == "coll_front_wheel" || col.gameObject.name == "coll_rear_wheel")
             {
                 RBike.obj.Exploid();
-                GameObject TestExplosion = Instantiate(Resources.Load("FireExplosion")) as GameObject;
-                TestExplosion.transform.position = transform.parent.position;
+                GameObject explosion = Instantiate(Resources.Load("FireExplosion")) as GameObject;
+                explosion.transform.position = transform.parent.position;
 
                 Destroy(this.transform.parent.gameObject);
                 if (SoundManager.obj)
