@@ -17,7 +17,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
     public GameObject Loading;
 
-    private float val = 150f;
+    private float moveValue = 150f;
 
     public GameObject[] objectsType1;
 
@@ -49,26 +49,26 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
     private void OnEnable()
     {
-        foreach (GameObject gameObject in objectsType1)
+        foreach (GameObject item in objectsType1)
         {
-            iTween.Stop(gameObject);
-            iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+            iTween.Stop(item);
+            iTween.MoveFrom(item, iTween.Hash(new object[]
             {
              "y",
-             gameObject.transform.position.y + val,
+             item.transform.position.y + moveValue,
              "time",
              1.5f,
              "delay",
              0f
             }));
         }
-        foreach (GameObject gameObject2 in objectsType2)
+        foreach (GameObject item in objectsType2)
         {
-            iTween.Stop(gameObject2);
-            iTween.MoveFrom(gameObject2, iTween.Hash(new object[]
+            iTween.Stop(item);
+            iTween.MoveFrom(item, iTween.Hash(new object[]
             {
              "y",
-             gameObject2.transform.position.y - val,
+             item.transform.position.y - moveValue,
              "time",
              1.5f,
              "delay",
@@ -105,19 +105,19 @@ public class UpgradePage_BikeMaster : MonoBehaviour
     private void Awake()
     {
         instance = this;
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     public void Close()
     {
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
         set1.SetActive(true);
         set2.SetActive(false);
     }
 
     public void Open()
     {
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
         menuScriptRef.menuSet.SetActive(true);
         set1.SetActive(false);
         set2.SetActive(true);
@@ -149,19 +149,19 @@ public class UpgradePage_BikeMaster : MonoBehaviour
         loading.LoadTheLevel("InGameNew");
     }
 
-    public void moveCamTo(int i)
+    public void moveCamTo(int categoryIndex)
     {
-        if (i == 1)
+        if (categoryIndex == 1)
         {
             targPos = trouserCamPos.position;
             targRotation = trouserCamPos.rotation.eulerAngles;
         }
-        else if (i == 2)
+        else if (categoryIndex == 2)
         {
             targPos = helmetPos.position;
             targRotation = helmetPos.rotation.eulerAngles;
         }
-        else if (i == 3)
+        else if (categoryIndex == 3)
         {
             targPos = pantCamPos.position;
             targRotation = pantCamPos.rotation.eulerAngles;
@@ -192,7 +192,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
     public void SetBikesRotation()
     {
         iTween.Stop(bikeObjectRef);
-        if ((bool)SoundManager.obj)
+        if (SoundManager.obj)
         {
             SoundManager.obj.PlaySource1Clip(1, 0f);
         }
@@ -208,7 +208,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
     public void AnimateBikeObject()
     {
-        Debug.Log((object)" bef Complete");
+        Debug.Log(" bef Complete");
         iTween.Stop(bikeObjectRef);
         Invoke("completeAnim", 1.1f);
     }
@@ -231,13 +231,13 @@ public class UpgradePage_BikeMaster : MonoBehaviour
         if (!BackNavController.pageNavigationStr.Contains(string.Empty + name))
         {
             BackNavController.pageNavigationStr += "_" + name;
-            BackNavController.Instance.Checklist(base.gameObject);
+            BackNavController.Instance.Checklist(gameObject);
         }
     }
 
     private void checkBack()
     {
-        if (base.gameObject.activeSelf)
+        if (gameObject.activeSelf)
         {
         }
     }
