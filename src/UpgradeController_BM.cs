@@ -281,7 +281,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         UpgradePage_BikeMaster.instance.moveCamTo(currentCategoryIndex);
         buttons[currentCategoryIndex].interactable = false;
-        Debug.Log((object)("currentSelection" + currentSelection));
+        Debug.Log("currentSelection" + currentSelection);
         updateTypeButtonSkins();
         if (currentSelection == selections[0] || currentSelection == selections[4])
         {
@@ -314,7 +314,7 @@ public class UpgradeController_BM : MonoBehaviour
 
     public void chooseItem(int numb)
     {
-        if ((bool)UpgradePage_BikeMaster.instance)
+        if (UpgradePage_BikeMaster.instance)
         {
             UpgradePage_BikeMaster.instance.SetBikesRotation();
         }
@@ -447,7 +447,7 @@ public class UpgradeController_BM : MonoBehaviour
 
     public bool isItemLocked()
     {
-        Debug.Log((object)("currentItemSelectedIndex:=" + currentItemSelectedIndex));
+        Debug.Log("currentItemSelectedIndex:=" + currentItemSelectedIndex);
         bool result = true;
         if (currentItemSelectedIndex == 0 || currentItemSelectedIndex == 1 || itemsLocksStatus[currentItemSelectedIndex - 1] == 0)
         {
@@ -455,7 +455,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else
         {
-            Debug.Log((object)(" Item Price" + priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1] + "  totalCoins" + StoreManager.totalCoins));
+            Debug.Log(" Item Price" + priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1] + "  totalCoins" + StoreManager.totalCoins);
             if (currentItemSelectedIndex == 4)
             {
                 AdsManager.Instance.ShowRewardedVideo(RewardType.ThirdBike);
@@ -471,7 +471,7 @@ public class UpgradeController_BM : MonoBehaviour
             else
             {
                 result = true;
-                Debug.Log((object)" No sufficientCoins show Store");
+                Debug.Log(" No sufficientCoins show Store");
                 storePageRef.Open();
             }
         }
@@ -522,11 +522,11 @@ public class UpgradeController_BM : MonoBehaviour
     {
         BuyAlert.SetActive(false);
         StoreManager.DeductCoins(priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1]);
-        Debug.Log((object)("getCurrentCategoryKey" + getCurrentCategoryKey() + " total " + itemsLocksStatus.Length));
-        Debug.Log((object)("  bef Val" + itemsLocksStatus[currentItemSelectedIndex - 1]));
+        Debug.Log("getCurrentCategoryKey" + getCurrentCategoryKey() + " total " + itemsLocksStatus.Length);
+        Debug.Log("  bef Val" + itemsLocksStatus[currentItemSelectedIndex - 1]);
         itemsLocksStatus[currentItemSelectedIndex - 1] = 0;
         PlayerPrefManager.setIntArrayVal(getCurrentCategoryKey(), itemsLocksStatus);
-        Debug.Log((object)("  aft Val" + itemsLocksStatus[currentItemSelectedIndex - 1]));
+        Debug.Log("  aft Val" + itemsLocksStatus[currentItemSelectedIndex - 1]);
         PlayerPrefs.SetInt(StoreManager.LatestBikeShow, currentItemSelectedIndex);
         checkLokStatsAndShowPrices(currentItemSelectedIndex);
     }
@@ -645,7 +645,7 @@ public class UpgradeController_BM : MonoBehaviour
     {
         if (!isReady)
         {
-            Debug.Log((object)"Hai............");
+            Debug.Log("Hai............");
             yield break;
         }
         currentItem++;
@@ -709,8 +709,8 @@ public class UpgradeController_BM : MonoBehaviour
 
     public void PlayOnBikeSelection()
     {
-        UpgradePage_BikeMaster.instance.GotoLevel(base.gameObject);
-        if ((bool)SoundManager.obj)
+        UpgradePage_BikeMaster.instance.GotoLevel(gameObject);
+        if (SoundManager.obj)
         {
             SoundManager.obj.Buttonclicksound();
         }
