@@ -11,7 +11,7 @@ public class DiscountPop_BM : MonoBehaviour {
 	public GameObject[] objectsType3;
 	public UnityEngine.UI.Text BuyText;
 	public UnityEngine.UI.Text dynmaicText;
-	private float val = 1000f;
+	private float moveValue = 1000f;
 
 	void Start () {
 	
@@ -22,7 +22,7 @@ public class DiscountPop_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType1)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		
 		float delay = 0.5f;

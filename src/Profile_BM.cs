@@ -18,7 +18,7 @@ public class Profile_BM : MonoBehaviour
 		public GameObject detailsObj;
 
 		public GameObject fbLogBtn;
-		private float val = 1000f;
+		private float moveValue = 1000f;
 
 		void Start ()
 		{
@@ -35,7 +35,7 @@ public class Profile_BM : MonoBehaviour
 
 				foreach (GameObject obj in objectsType1) {
 						iTween.Stop (obj);
-						iTween.MoveFrom (obj, iTween.Hash ("y", obj.transform.position.y + val, "time", 1f, "delay", 0f));
+						iTween.MoveFrom (obj, iTween.Hash ("y", obj.transform.position.y + moveValue, "time", 1f, "delay", 0f));
 				}
 
 				float delays = 0.2f;

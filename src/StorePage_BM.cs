@@ -21,7 +21,7 @@ public class StorePage_BM : MonoBehaviour
     /// stay 0..3.
     /// </summary>
     int[] StorePos = { 0, -1215, -2426, -3730 };
-    float val = 1000;
+    float moveValue = 1000;
     int index = 0;
     public GameObject UnLockAllLevelsAndBikesPage;
     public Text UnlockAllBikesText;
@@ -50,14 +50,14 @@ public class StorePage_BM : MonoBehaviour
             // on the same panel.
             iTween.Stop(objectsType1[i]);
             // Each panel starts 1000 units above its place and drops in, staggered by 0.2 s.
-            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + val, "time", 1, "delay", delay));
+            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + moveValue, "time", 1, "delay", delay));
             delay += 0.2f;
         }
         delay = 0.2f;
         for (int i = 0; i < objectsType2.Length; i++)
         {
             iTween.Stop(objectsType2[i]);
-            iTween.MoveFrom(objectsType2[i], iTween.Hash("y", objectsType2[i].transform.position.y - val, "time", 0.5f, "delay", delay));
+            iTween.MoveFrom(objectsType2[i], iTween.Hash("y", objectsType2[i].transform.position.y - moveValue, "time", 0.5f, "delay", delay));
             delay += 0.1f;
         }
         for (int i = 0; i < objectsType3.Length; i++)
