@@ -109,22 +109,22 @@ public class LoadLevel2 : MonoBehaviour
 			Star3.SetActive(false);
 		}
 
-		int temp=clevel-1;
-		if(cString[temp]=='1')
+		int levelIndex=clevel-1;
+		if(cString[levelIndex]=='1')
 		{
 			Star1.SetActive(true);
 			Star2.SetActive(false);
 			Star3.SetActive(false);
 			StarCount=1;
 		}
-		else if(cString[temp]=='2')
+		else if(cString[levelIndex]=='2')
 		{
 			Star1.SetActive(true);
 			Star2.SetActive(true);
 			Star3.SetActive(false);
 			StarCount=2;
 		}
-		else if(cString[temp]=='3')
+		else if(cString[levelIndex]=='3')
 		{
 			Star1.SetActive(true);
 			Star2.SetActive(true);
