@@ -16,7 +16,7 @@ public class BS_Menu : MonoBehaviour {
 	public static BS_Menu Obj;
 	public static int totallevels = 15;
 	bool isLevelSelection, isWorldSelection, onpress;
-	float ydiff, inity, offset = 0.0023f;
+	float xDiff, lastX, offset = 0.0023f;
 	public float MinVal;
 	[HideInInspector]
 	public float MaxVal;
@@ -336,16 +336,16 @@ public class BS_Menu : MonoBehaviour {
 		if (isLevelSelection || isWorldSelection) {
 			if (Input.GetMouseButtonDown (0)) {
 				onpress = true;
-				inity = Input.mousePosition.x;
+				lastX = Input.mousePosition.x;
 			}
 			if (Input.GetMouseButtonUp (0)) {
 				onpress = false;
 			}
 
 			if (onpress) {
-				ydiff = Input.mousePosition.x - inity;
-				inity = Input.mousePosition.x;
-				offset = ydiff * 0.035f;
+				xDiff = Input.mousePosition.x - lastX;
+				lastX = Input.mousePosition.x;
+				offset = xDiff * 0.035f;
 			} else {
 				offset = offset * 0.95f;
 			}
@@ -367,18 +367,18 @@ public class BS_Menu : MonoBehaviour {
 	public static void StarsStringSet()
 	{
 		for (int j = 0; j < StoreManager.LevelStarsData.Length; j++) {
-			string temp = string.Empty;
+			string paddedStars = string.Empty;
 			char[] OldString = PlayerPrefs.GetString (StoreManager.LevelStarsData[j], string.Empty).ToCharArray ();
 
 			if (totallevels > OldString.Length) {
 				for (int i = 0; i < totallevels; i++) {
 					if (i < OldString.Length) {
-						temp += OldString [i];
+						paddedStars += OldString [i];
 					} else {
-						temp += '0';
+						paddedStars += '0';
 					}
 				}
-				PlayerPrefs.SetString (StoreManager.LevelStarsData[j], temp);
+				PlayerPrefs.SetString (StoreManager.LevelStarsData[j], paddedStars);
 			}
 		}
 	}
@@ -405,7 +405,7 @@ public class BS_Menu : MonoBehaviour {
 		}
 	}
 
-	int temp;
+	int worldStars;
 	int StarInd;
 	int LvNo = 15;
 	int WdNo = 5;
@@ -416,7 +416,7 @@ public class BS_Menu : MonoBehaviour {
 	{
 		for (int j = 0; j < WdNo; j++) {
 			char[] OldString = PlayerPrefs.GetString (StoreManager.LevelStarsData[j]).ToCharArray ();
-			temp =0;
+			worldStars =0;
 
 
 			Obj.TotalaStarCount [j] = 0;
@@ -431,9 +431,9 @@ public class BS_Menu : MonoBehaviour {
 				} else {
 					StarCount = 0;
 				}			
-				temp += StarCount;
+				worldStars += StarCount;
 			}
-			TotalaStarCount [j] += temp;
+			TotalaStarCount [j] += worldStars;
 		}
 	}
 }
