@@ -432,12 +432,12 @@ public class AdsManager : ReadXML {
         Application.OpenURL("https://play.google.com/store/apps/dev?id=DEVELOPER_ID");
 	}
 
-	private void ShowAds (int num)
+	private void ShowAds (int placement)
 	{
 		if (isPurchasedNoads ()) {
 			return;
 		}
-		if (admobPlacementsInfo.Contains (num.ToString()) && otherAdsPlacementsInfo.Contains (num.ToString())) {
+		if (admobPlacementsInfo.Contains (placement.ToString()) && otherAdsPlacementsInfo.Contains (placement.ToString())) {
 			//check last shown ad fist
 			if (alternativeAdsString == string.Empty || alternativeAdsString == "admob") {
 				if (AdmobHandler.Instance.ShowIntersitial()) {
@@ -454,10 +454,10 @@ public class AdsManager : ReadXML {
 					ShowRewardedVideo(RewardType.None);
 				}
 			}
-		} else if (admobPlacementsInfo.Contains (num.ToString())) {
+		} else if (admobPlacementsInfo.Contains (placement.ToString())) {
 			//show admob ads
 			AdmobHandler.Instance.ShowIntersitial();
-		} else if (otherAdsPlacementsInfo.Contains (num.ToString())) {
+		} else if (otherAdsPlacementsInfo.Contains (placement.ToString())) {
 			//show other ads
 			if (canRequestAd){
 				canRequestAd = false;
