@@ -53,7 +53,7 @@ public class SoundManager : MonoBehaviour
         // Runs before PlayBgM so the mute flags and the enabled state of every source already
         // follow the saved preferences when playback starts.
         UpdateMusicandSound();
-        int GameSavedonce = PlayerPrefManager.getIntVal(PlayerPrefManager.musicKEY, 1);
+        int musicSetting = PlayerPrefManager.getIntVal(PlayerPrefManager.musicKEY, 1);
 
         if (PlayMusicDefault)
         {
