@@ -61,8 +61,8 @@ public class DailyBonusTimer : MonoBehaviour {
 
 		if (totaldiff.Days >= 1)
 		{
-			int xx = 	PlayerPrefs.GetInt("DayKey",0);
-			val=daycoins[xx];
+			int day = 	PlayerPrefs.GetInt("DayKey",0);
+			val=daycoins[day];
 		}
 
 		return val;
@@ -88,9 +88,9 @@ public class DailyBonusTimer : MonoBehaviour {
 		
 		if (totaldiff.Days >= 1)
 		{
-			int xx = 	PlayerPrefs.GetInt("DayKey",0);
-			val=daycoins[xx];
-			PlayerPrefs.SetInt("DayKey",xx+1);
+			int day = 	PlayerPrefs.GetInt("DayKey",0);
+			val=daycoins[day];
+			PlayerPrefs.SetInt("DayKey",day+1);
 			StartTimer();
 		}
 		
@@ -99,8 +99,7 @@ public class DailyBonusTimer : MonoBehaviour {
 	
 	public static int GetCurrentDay()
 	{
-		int xx = PlayerPrefs.GetInt("DayKey");
-		return xx;
+		return PlayerPrefs.GetInt("DayKey");
 	}
 
 }
