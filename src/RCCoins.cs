@@ -33,20 +33,20 @@ public class RCCoins : MonoBehaviour {
 	// fetch from last timer 
 	public static TimeSpan GetFromLastTimer()
 	{
-		string strr = "n";
+		string savedTime = "n";
 		
-		TimeSpan tspan = new TimeSpan();
+		TimeSpan elapsed = new TimeSpan();
 		if(PlayerPrefs.HasKey(keyy))
 		{
-			strr = PlayerPrefs.GetString(keyy);
-			DateTime dt = DateTime.Parse(strr, CultureInfo.InvariantCulture);
-			tspan = DateTime.Now - dt;
+			savedTime = PlayerPrefs.GetString(keyy);
+			DateTime lastDate = DateTime.Parse(savedTime, CultureInfo.InvariantCulture);
+			elapsed = DateTime.Now - lastDate;
 		}else
 		{
 			print("Not saved time..");
 		}
 
-		return tspan;
+		return elapsed;
 		
 	}
 	static string levelkey = "RLevelCoin";
@@ -54,7 +54,7 @@ public class RCCoins : MonoBehaviour {
 	public static int CheckDailyCoins()
 	{
 		int adding = 0;
-		TimeSpan ts = GetFromLastTimer();
+		TimeSpan elapsed = GetFromLastTimer();
 		if(PlayerPrefs.GetInt("BikeDay",0)> 7)
 		{
 			return adding;
@@ -66,11 +66,11 @@ public class RCCoins : MonoBehaviour {
 			adding = daycoins[0];
 		}
 		
-		if(ts.Days >= 1)
+		if(elapsed.Days >= 1)
 		{
-			int dayy = PlayerPrefs.GetInt("BikeDay",0);
+			int day = PlayerPrefs.GetInt("BikeDay",0);
 			
-			adding = daycoins[dayy];
+			adding = daycoins[day];
 		}
 		
 		
@@ -80,7 +80,7 @@ public class RCCoins : MonoBehaviour {
 	public static int AddDailyCoins()
 	{
 		int adding = 0;
-		TimeSpan ts = GetFromLastTimer();
+		TimeSpan elapsed = GetFromLastTimer();
 		
 		if(PlayerPrefs.GetInt("BikeDay",0)> 7)
 		{
@@ -102,13 +102,13 @@ public class RCCoins : MonoBehaviour {
 			StartTimer();
 		}
 		
-		if(ts.Days >= 1)
+		if(elapsed.Days >= 1)
 		{
-			int dayy = PlayerPrefs.GetInt("BikeDay",0);
+			int day = PlayerPrefs.GetInt("BikeDay",0);
 			
-			adding = daycoins[dayy];
+			adding = daycoins[day];
 			
-			PlayerPrefs.SetInt("BikeDay",dayy+1);
+			PlayerPrefs.SetInt("BikeDay",day+1);
 			
 			StartTimer();
 		}
@@ -118,8 +118,7 @@ public class RCCoins : MonoBehaviour {
 	
 	public static int GetCurrentDay()
 	{
-		int ddd = PlayerPrefs.GetInt("BikeDay");
-		return ddd;
+		return PlayerPrefs.GetInt("BikeDay");
 	}
 
 
