@@ -7,7 +7,7 @@ public class setLanguageText : MonoBehaviour {
 	public bool isScalabel = true;
 	private Text txtRef;
 	private string textFrmXml;
-	private TextMesh TextReff;
+	private TextMesh textMeshRef;
 	public bool isFB_Txt;
 	public bool isButton;
 
@@ -23,7 +23,7 @@ public class setLanguageText : MonoBehaviour {
 		if (gameObject.GetComponent<Text> ()) {
 			txtRef = GetComponent<Text> ();
 		} else if (gameObject.GetComponent<TextMesh> ()) {
-			TextReff = GetComponent<TextMesh> ();
+			textMeshRef = GetComponent<TextMesh> ();
 		}
 		
 	}
@@ -39,15 +39,15 @@ public class setLanguageText : MonoBehaviour {
 
 		if (txtRef == null && gameObject.GetComponent<Text> ()) {
 			txtRef = GetComponent<Text> ();
-		} else if (TextReff == null && gameObject.GetComponent<TextMesh> ()) {
-			TextReff = GetComponent<TextMesh> ();
+		} else if (textMeshRef == null && gameObject.GetComponent<TextMesh> ()) {
+			textMeshRef = GetComponent<TextMesh> ();
 		}
 
 		if (txtRef != null) {
 			myIntFontSize = txtRef.fontSize;
 		}
-		if(TextReff != null){
-			myIntFontSize = TextReff.fontSize;
+		if(textMeshRef != null){
+			myIntFontSize = textMeshRef.fontSize;
 		}
 		if (!needDelay) {
 			setText ();
@@ -84,23 +84,23 @@ public class setLanguageText : MonoBehaviour {
 				if (txtRef != null) {
 					txtRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
 				} 
-				if (TextReff != null) {
-					TextReff.font = languageSetup.langObj.LanguageFonts [fontIndex];
+				if (textMeshRef != null) {
+					textMeshRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
 				} 
 			} else {
 				if (txtRef != null) {
 					txtRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
 				}
-				if (TextReff != null) {
-					TextReff.font = languageSetup.langObj.LanguageFonts [fontIndex];
+				if (textMeshRef != null) {
+					textMeshRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
 				}
 			}
 
 			if (txtRef != null) {
 				txtRef.fontSize = myIntFontSize;
 			} 
-			if (TextReff != null) {
-				TextReff.fontSize = myIntFontSize;
+			if (textMeshRef != null) {
+				textMeshRef.fontSize = myIntFontSize;
 			}
 		
 			if (isScalabel) {
@@ -109,8 +109,8 @@ public class setLanguageText : MonoBehaviour {
 
 						txtRef.fontSize = Mathf.RoundToInt (myIntFontSize * 0.8f);
 					} 
-					if (TextReff != null) {
-						TextReff.fontSize = Mathf.RoundToInt (myIntFontSize * 0.8f);
+					if (textMeshRef != null) {
+						textMeshRef.fontSize = Mathf.RoundToInt (myIntFontSize * 0.8f);
 					}
 				}
 			}
@@ -118,16 +118,16 @@ public class setLanguageText : MonoBehaviour {
 				txtRef.font = languageSetup.langObj.index == 1 && isButton ? languageSetup.langObj.buttonsFont : languageSetup.langObj.LanguageFonts [fontIndex];
 				txtRef.text = textFrmXml;
 			}
-			if(TextReff != null){
-				TextReff.font = languageSetup.langObj.LanguageFonts [fontIndex];
-				TextReff.text =textFrmXml;
+			if(textMeshRef != null){
+				textMeshRef.font = languageSetup.langObj.LanguageFonts [fontIndex];
+				textMeshRef.text =textFrmXml;
 			}
 
 		}
 
 		if (languageSetup.langObj.localLanguage == "arabic") {
-			if (TextReff != null) {
-				TextReff.text = ArabicFixer.Fix (textFrmXml, false, false);
+			if (textMeshRef != null) {
+				textMeshRef.text = ArabicFixer.Fix (textFrmXml, false, false);
 			} 
 			if (txtRef != null) {
 				txtRef.text = ArabicFixer.Fix (textFrmXml, false, false);
