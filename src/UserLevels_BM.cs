@@ -48,48 +48,48 @@ public class UserLevels_BM : MonoBehaviour
     public void Open()
     {
         userLevelsPop.SetActive(true);
-        foreach (GameObject gameObject in objectsType1)
+        foreach (GameObject obj in objectsType1)
         {
-            iTween.Stop(gameObject);
-            iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+            iTween.Stop(obj);
+            iTween.MoveFrom(obj, iTween.Hash(new object[]
             {
              "y",
-             gameObject.transform.position.y + val,
+             obj.transform.position.y + val,
              "time",
              1f,
              "delay",
              0f
             }));
         }
-        float num = 0.3f;
-        foreach (GameObject gameObject2 in objectsType2)
+        float delay = 0.3f;
+        foreach (GameObject obj in objectsType2)
         {
-            iTween.Stop(gameObject2);
-            iTween.ScaleFrom(gameObject2, iTween.Hash(new object[]
+            iTween.Stop(obj);
+            iTween.ScaleFrom(obj, iTween.Hash(new object[]
             {
              "Scale",
              Vector3.zero,
              "time",
              0.5f,
              "delay",
-             num
+             delay
             }));
-            num += 0.2f;
+            delay += 0.2f;
         }
-        num = 0f;
-        foreach (GameObject gameObject3 in objectsType3)
+        delay = 0f;
+        foreach (GameObject obj in objectsType3)
         {
-            iTween.Stop(gameObject3);
-            iTween.MoveFrom(gameObject3, iTween.Hash(new object[]
+            iTween.Stop(obj);
+            iTween.MoveFrom(obj, iTween.Hash(new object[]
             {
              "y",
-             gameObject3.transform.position.y - val,
+             obj.transform.position.y - val,
              "time",
              0.5f,
              "delay",
-             num
+             delay
             }));
-            num += 0.3f;
+            delay += 0.3f;
         }
         Invoke("SetScrolValToStart", 0.5f);
         Menu_BikeMaster.IsMultiPlayer = false;
