@@ -13,13 +13,13 @@ public class UserLevel_BM : MonoBehaviour
 
     private string levelNameString = string.Empty;
 
-    public void TimeMsg(LVO voo)
+    public void TimeMsg(LVO entry)
     {
-        Code.text = string.Empty + voo.levelname;
-        levelNameString = voo.levelname;
-        Name.text = voo.uname;
-        totalPlays.text = "Plays   " + voo.played;
-        if (System.Array.IndexOf(PlayerPrefs.GetString("ulevelss", string.Empty).Split('_'), voo.levelname) >= 0)
+        Code.text = string.Empty + entry.levelname;
+        levelNameString = entry.levelname;
+        Name.text = entry.uname;
+        totalPlays.text = "Plays   " + entry.played;
+        if (System.Array.IndexOf(PlayerPrefs.GetString("ulevelss", string.Empty).Split('_'), entry.levelname) >= 0)
         {
             tick.SetActive(true);
         }
@@ -27,7 +27,7 @@ public class UserLevel_BM : MonoBehaviour
 
     public void LoadThisLevel()
     {
-        print((object)("playlevel" + Name.text));
+        print("playlevel" + Name.text);
         LevelParser.mee.getLevelDataAt(levelNameString, false);
     }
 }
