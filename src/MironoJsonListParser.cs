@@ -19,11 +19,11 @@ public class MironoJsonListParser : MonoBehaviour
 		AllUserLevelsList.Add(new LVO());
 		foreach (var level in LevelsServer.TopLevels())
 		{
-			LVO voo = new LVO();
-			voo.levelname = level.code;
-			voo.uname = level.author;
-			voo.played = level.plays;
-			AllUserLevelsList.Add(voo);
+			LVO entry = new LVO();
+			entry.levelname = level.code;
+			entry.uname = level.author;
+			entry.played = level.plays;
+			AllUserLevelsList.Add(entry);
 		}
 		print("mirono top levels=" + (AllUserLevelsList.Count - 1));
 		if (topLevelsReadyEvent != null)
