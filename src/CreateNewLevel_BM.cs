@@ -116,25 +116,25 @@ public class CreateNewLevel_BM : MonoBehaviour {
 	}
 
 
-	public void SelectedDistance(int val)
+	public void SelectedDistance(int distance)
 	{
-		Debug.Log ("selected distance" + val);
+		Debug.Log ("selected distance" + distance);
 		foreach(Button b in distanceBtns)
 		{
 			b.interactable = true;
 		}
 
-		if(val == 250)
+		if(distance == 250)
 		{
 			distanceBtns[0].interactable = false;
 			Menu.lvldistance = 1;
 		}
-		if(val == 500)
+		if(distance == 500)
 		{
 			distanceBtns[1].interactable = false;
 			Menu.lvldistance = 2;
 		}
-		if(val == 1000)
+		if(distance == 1000)
 		{
 			distanceBtns[2].interactable = false;
 			Menu.lvldistance = 3;
