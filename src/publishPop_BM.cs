@@ -76,9 +76,9 @@ public class publishPop_BM : MonoBehaviour
 				GoHomeMain ();
 		}
 
-		public void ShowPublishedCode (string str)
+		public void ShowPublishedCode (string code)
 		{
-				publishTxt.text = str;
+				publishTxt.text = code;
 		}
 
 		public void Shareit ()
