@@ -70,9 +70,9 @@ public class GPlusButtonHandler : MonoBehaviour {
 	}
 
 	//Setting Position
-	public void SetPosition(int xxx, int yyy) {
+	public void SetPosition(int x, int y) {
 		if(PlusButton != null) {
-			PlusButton.SetPosition(xxx, yyy);
+			PlusButton.SetPosition(x, y);
 		}
 	}
 
