@@ -12,8 +12,8 @@ public class LevelSObject : MonoBehaviour
     Vector3 orgPos;
     bool canCheck = false;
     public int isLock = 0;
-    Color col1;
-    Color col2;
+    Color unlockedColor;
+    Color lockedColor;
 
     // Use this for initialization
     void Start()
@@ -21,10 +21,10 @@ public class LevelSObject : MonoBehaviour
         orgPos = transform.localPosition;
         Invoke("ActiveChecking", 0.5f);
         UpdateSprite();
-        col1 = skin.color;
-        col1.a = 1;
-        col2 = skin.color;
-        col2.a = 0.3f;
+        unlockedColor = skin.color;
+        unlockedColor.a = 1;
+        lockedColor = skin.color;
+        lockedColor.a = 0.3f;
     }
 
     public void UpdateSprite()
@@ -54,21 +54,16 @@ public class LevelSObject : MonoBehaviour
         
         if(isLock==1)
         {
-            skin.color = col2;
+            skin.color = lockedColor;
         }
         else
         {
-            skin.color = col1;
+            skin.color = unlockedColor;
         }
     }
 
     int checkFocusedBtn()
     {
-        int whichFocused = 100;
-        
-            int Dis = Mathf.RoundToInt(Vector3.Distance(transform.position, objToCheck.position));
-                whichFocused = Dis;
-       
-            return whichFocused;
+        return Mathf.RoundToInt(Vector3.Distance(transform.position, objToCheck.position));
     }
 }
