@@ -75,13 +75,13 @@ public class LevelParser : MonoBehaviour  {
 		levelpath = id;
 		if(local){
             Debug.Log("started loading Locallll level xml..."+levelpath+" data="+PlayerPrefs.GetString(levelpath));
-			XmlDocument xmlDoc2 = new XmlDocument();
+			XmlDocument xmlDoc = new XmlDocument();
 			// With no resolver the parser does not fetch external DTDs or entities from the stored
 			// text.
-			xmlDoc2.XmlResolver = null;
+			xmlDoc.XmlResolver = null;
 			// A local level's XML is stored in PlayerPrefs under its own level code.
-			xmlDoc2.LoadXml(PlayerPrefs.GetString(levelpath));
-			parseLevelXMAndLCreateObjs(xmlDoc2);
+			xmlDoc.LoadXml(PlayerPrefs.GetString(levelpath));
+			parseLevelXMAndLCreateObjs(xmlDoc);
 		}else{
 			ShowLoading();
 			Debug.Log("started loading Serverrrrr level xml....w8");
@@ -237,8 +237,7 @@ public class LevelParser : MonoBehaviour  {
 	byte[] StringToUTF8ByteArray(string pXmlString)
 	{
 		System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
-		byte[] byteArray = encoding.GetBytes(pXmlString);
-		return byteArray;
+		return encoding.GetBytes(pXmlString);
 	}
 	public void saveToServer(bool local){
 		// Only the editor scene has the objects that getallobj_str writes out.
