@@ -32,7 +32,7 @@ public class GSConfig : MonoBehaviour
 
 
 
-    private static GSConfig obj;
+    private static GSConfig instance;
 
     public static  bool isSignG = false;
 
@@ -54,7 +54,7 @@ public class GSConfig : MonoBehaviour
     void Awake()
     {
         // The last instance to wake replaces the stored reference.
-        obj = this;
+        instance = this;
 
     }
 
