@@ -12,7 +12,7 @@ public class CreateNewLevel_BM : MonoBehaviour {
 	public GameObject[] objectsType2;
 	public GameObject[] objectsType3;
 	public GameObject Seethetutobj;
-	private float val = 1000f;
+	private float moveValue = 1000f;
 	public Button[] distanceBtns;
 	private Button btn;
 	public InputField inputVal;	//player name input
@@ -43,7 +43,7 @@ public class CreateNewLevel_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType1)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		
 		float delay = 0.3f;
@@ -58,7 +58,7 @@ public class CreateNewLevel_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType3)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 0.5f, "delay", delay));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - moveValue, "time", 0.5f, "delay", delay));
 			delay += 0.3f;
 		}
 

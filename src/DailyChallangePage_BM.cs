@@ -13,7 +13,7 @@ public class DailyChallangePage_BM : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	public GameObject[] objectsType3;
-	private float val = 1000f;
+	private float moveValue = 1000f;
 
 	public GameObject YesPop;
 	public GameObject NoPop;
@@ -28,7 +28,7 @@ public class DailyChallangePage_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType1)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		
 		float delay = 0.5f;

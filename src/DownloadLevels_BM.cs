@@ -11,7 +11,7 @@ public class DownloadLevels_BM : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	public GameObject[] objectsType3;
-	private float val = 1000f;
+	private float moveValue = 1000f;
 
 	public InputField inputText;
 	public Button submitBtn;
@@ -22,7 +22,7 @@ public class DownloadLevels_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType1)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1f, "delay", 0f));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + moveValue, "time", 1f, "delay", 0f));
 		}
 		
 		float delay = 0.3f;
@@ -37,7 +37,7 @@ public class DownloadLevels_BM : MonoBehaviour {
 		foreach(GameObject obj in objectsType3)
 		{
 			iTween.Stop(obj);
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 0.5f, "delay", delay));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - moveValue, "time", 0.5f, "delay", delay));
 			delay += 0.3f;
 		}
 	}

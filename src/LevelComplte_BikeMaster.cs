@@ -19,7 +19,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 	public Text textToShow;
 	public Image StuntPic;
 	public GameObject[] Lv_stars;
-	float val=200f;
+	float moveValue=200f;
 	public static int StarCount=3;
 	string[] BadgeNames={"Good Job!","Exciting Drive!","You did it!"}; 
 	public GameObject FbShare;

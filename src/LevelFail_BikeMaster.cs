@@ -7,7 +7,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType2;
 	public Text textToShow;
 	 
-	private float val = 100f; 
+	private float moveValue = 100f; 
 	private string[] failText = new string[]{"Try  again now!", "You Failed!", "Track Crash!", "Bike Busted!"};
 
 	// Use this for initialization
@@ -17,7 +17,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 
 		foreach(GameObject _obj in objectsType1)
 		{
-			iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x - val, "time", 0.5f, "delay", 0f));
+			iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x - moveValue, "time", 0.5f, "delay", 0f));
 		}
 
 		float _delayTime = 0.5f;

@@ -41,7 +41,7 @@ public class LevelSelection : MonoBehaviour {
 		obj = this;
 	}
 
-    float val = 1000f;
+    float moveValue = 1000f;
 
 
 	void OnEnable()

@@ -7,7 +7,7 @@ public class RateUs_BM : MonoBehaviour
 		public UnityEngine.UI.Text RateTittle;
 		public GameObject CloseBtn;
 
-		private float val = 1000f;
+		private float moveValue = 1000f;
 
 		void Start ()
 		{

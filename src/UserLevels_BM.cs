@@ -27,7 +27,7 @@ public class UserLevels_BM : MonoBehaviour
 
     public SlidercreatelvlControlHorizontal userCreatedLvlsScriptRef;
 
-    private float val = 1000f;
+    private float moveValue = 1000f;
 
     private void OnEnable()
     {
@@ -54,7 +54,7 @@ public class UserLevels_BM : MonoBehaviour
             iTween.MoveFrom(obj, iTween.Hash(new object[]
             {
              "y",
-             obj.transform.position.y + val,
+             obj.transform.position.y + moveValue,
              "time",
              1f,
              "delay",
@@ -83,7 +83,7 @@ public class UserLevels_BM : MonoBehaviour
             iTween.MoveFrom(obj, iTween.Hash(new object[]
             {
              "y",
-             obj.transform.position.y - val,
+             obj.transform.position.y - moveValue,
              "time",
              0.5f,
              "delay",

@@ -8,7 +8,7 @@ public class publishPop_BM : MonoBehaviour
 		public GameObject[] objectsType3;
 		public UnityEngine.UI.Text publishTxt;
 
-		private float val = 200f;
+		private float moveValue = 200f;
 		private string[] BadgeNames = {
 				"Good Job!",
 				"Exciting Drive!",
@@ -20,7 +20,7 @@ public class publishPop_BM : MonoBehaviour
 				
 				float delays = 0.5f;
 				foreach (GameObject obj in objectsType1) {
-						iTween.MoveFrom (obj, iTween.Hash ("y", obj.transform.position.y + val, "time", 0.5f, "delay", 0.5f));
+						iTween.MoveFrom (obj, iTween.Hash ("y", obj.transform.position.y + moveValue, "time", 0.5f, "delay", 0.5f));
 				}
 
 
