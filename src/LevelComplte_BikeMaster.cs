@@ -116,12 +116,12 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 		// Home and Retry show after 0.1 s and Next after 0.2 s. Their pops ignore timeScale.
 		yield return new WaitForSeconds(.1f);
 		HomeBtn.gameObject.SetActive (true);
-		iTween.ScaleFrom (HomeBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElasticNarsing,"ignoretimescale",true));
+		iTween.ScaleFrom (HomeBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElastic,"ignoretimescale",true));
 		RetryBtn.gameObject.SetActive (true);
-		iTween.ScaleFrom (RetryBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElasticNarsing,"ignoretimescale",true));
+		iTween.ScaleFrom (RetryBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElastic,"ignoretimescale",true));
 		yield return new WaitForSeconds(.1f);
 		NextBtn.gameObject.SetActive (true);
-		iTween.ScaleFrom (NextBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElasticNarsing,"ignoretimescale",true));
+		iTween.ScaleFrom (NextBtn, iTween.Hash ("x",.9f,"y",.9f, "time",.5f,"delay",0.0f,"isLocal",true,"easeType",iTween.EaseType.easeOutElastic,"ignoretimescale",true));
 	}
 	public void InviteFriends()
 	{

@@ -12,13 +12,13 @@ public class Pingpong : MonoBehaviour
     }
     void OnComplete()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 0.8, "delay", 1, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 0.8, "delay", 1, "easetype", "easeOutElastic"));
         iTween.FadeTo(gameObject, iTween.Hash("alpha", 1, "time", .2, "delay", 1, "easetype", "easeincubic"));
 
     }
     void OnComplete1()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 0.8, "delay", 1, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 0.8, "delay", 1, "easetype", "easeOutElastic"));
         iTween.FadeTo(gameObject, iTween.Hash("alpha", 1, "time", .2, "delay", 1, "easetype", "easeincubic"));
 
     }
@@ -28,12 +28,12 @@ public class Pingpong : MonoBehaviour
     /// </summary>
     void youBlink1()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElastic"));
         Invoke("youBlink2", 1.0f);
     }
     void youBlink2()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", -0.02, "y", -0.01, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", -0.02, "y", -0.01, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElastic"));
         Invoke("youBlink1", 1.0f);
     }
 

@@ -10,7 +10,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { easeInOutQuad, easeInCubic, easeInOutSine, easeInExpo, easeOutExpo, linear, easeOutBack, easeInOutBack, easeOutElastic, easeOutElasticNarsing }
+	public enum EaseType { easeInOutQuad, easeInCubic, easeInOutSine, easeInExpo, easeOutExpo, linear, easeOutBack, easeInOutBack, easeOutElastic }
 	public enum LoopType { none, loop, pingPong }
 
 	string type;
@@ -250,7 +250,6 @@ public class iTween : MonoBehaviour
 				? Math.Pow(2 * t, 2) * ((c + 1) * 2 * t - c) / 2
 				: (Math.Pow(2 * t - 2, 2) * ((c + 1) * (2 * t - 2) + c) + 2) / 2);
 		case EaseType.easeOutElastic:
-		case EaseType.easeOutElasticNarsing:
 			return (float)(Math.Pow(2, -10 * t) * Math.Sin((10 * t - 0.75) * (2 * Math.PI / 3)) + 1);
 		default: return (float)(1 - Math.Pow(2, -10 * t));
 		}
