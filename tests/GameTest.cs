@@ -1,4 +1,4 @@
-// Runs the game as the example host joins it: a fresh engine and the game's static state as at start,
+// Runs the game as the example host runs it: a fresh engine and the game's static state as at start,
 // the host's scene builders, and the host's typed commands. The log goes to Log.
 using System;
 using System.Collections;
