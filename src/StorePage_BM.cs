@@ -103,10 +103,10 @@ public class StorePage_BM : MonoBehaviour
         Close();
     }
 
-    public void gotoPage(int num)
+    public void gotoPage(int page)
     {
-        iTween.MoveTo(Slider, iTween.Hash("position", pagePoses[num].localPosition, "time", 0.5f, "isLocal", true));
-        AtPosition = index = num;
+        iTween.MoveTo(Slider, iTween.Hash("position", pagePoses[page].localPosition, "time", 0.5f, "isLocal", true));
+        AtPosition = index = page;
         handlePrvNxtButtons();
     }
 

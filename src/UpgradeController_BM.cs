@@ -599,31 +599,31 @@ public class UpgradeController_BM : MonoBehaviour
 
     private void AddPricesInfo()
     {
-        int num = 0;
-        priceDetailsList[num].price = new int[10];
+        int categoryIndex = 0;
+        priceDetailsList[categoryIndex].price = new int[10];
         for (int i = 0; i < price1.Length; i++)
         {
-            priceDetailsList[num].price[i] = price1[i];
+            priceDetailsList[categoryIndex].price[i] = price1[i];
         }
-        num++;
-        priceDetailsList[num].price = new int[10];
+        categoryIndex++;
+        priceDetailsList[categoryIndex].price = new int[10];
         for (int j = 0; j < price2.Length; j++)
         {
-            priceDetailsList[num].price[j] = price2[j];
+            priceDetailsList[categoryIndex].price[j] = price2[j];
         }
-        num++;
-        priceDetailsList[num].price = new int[10];
+        categoryIndex++;
+        priceDetailsList[categoryIndex].price = new int[10];
         for (int k = 0; k < price3.Length; k++)
         {
-            priceDetailsList[num].price[k] = price3[k];
+            priceDetailsList[categoryIndex].price[k] = price3[k];
         }
-        num++;
+        categoryIndex++;
         priceDetailsList[3].price = new int[10];
         for (int k = 0; k < price4.Length; k++)
         {
             priceDetailsList[3].price[k] = price4[k];
         }
-        num++;
+        categoryIndex++;
         priceDetailsList[4].price = new int[10];
         for (int k = 0; k < price5.Length; k++)
         {
