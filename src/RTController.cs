@@ -105,12 +105,12 @@ public class RTController : MonoBehaviour
 			isTranslating = false;
 			rotoffset = 0f;
 
-			GameObject planeTransObj = GameObject.Find ("TranslatingPlane") as GameObject;
+			GameObject planeTransObj = GameObject.Find ("TranslatingPlane");
 			Color PlanColor = planeTransObj.transform.gameObject.GetComponent<Renderer> ().material.color;
 			PlanColor.a = 0.3f;
 			planeTransObj.transform.gameObject.GetComponent<Renderer> ().material.color = PlanColor;
 
-			planeTransObj = GameObject.Find ("RotatingPlane") as GameObject;
+			planeTransObj = GameObject.Find ("RotatingPlane");
 			PlanColor = planeTransObj.transform.gameObject.GetComponent<Renderer> ().material.color;
 			PlanColor.a = 0.3f;
 			planeTransObj.transform.gameObject.GetComponent<Renderer> ().material.color = PlanColor;
@@ -363,11 +363,11 @@ public class RTController : MonoBehaviour
                         selectedObject = highLightedObject;
 
                         float distanced = highLightedObject.transform.position.z - (cameraUsing.transform.position.z);
-                        Vector3 tempp = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distanced);
-                        Vector3 po = cameraUsing.ScreenToWorldPoint(tempp);
-                        transOffset.x = highLightedObject.transform.position.x - po.x;
-                        transOffset.y = highLightedObject.transform.position.y - po.y;
-                        prepos = tempp;
+                        Vector3 mouseScreenPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distanced);
+                        Vector3 mouseWorldPos = cameraUsing.ScreenToWorldPoint(mouseScreenPos);
+                        transOffset.x = highLightedObject.transform.position.x - mouseWorldPos.x;
+                        transOffset.y = highLightedObject.transform.position.y - mouseWorldPos.y;
+                        prepos = mouseScreenPos;
 
                         isTranslating = true;
                         transform.eulerAngles = highLightedObject.transform.eulerAngles + cameraUsing.transform.eulerAngles;
@@ -422,8 +422,8 @@ public class RTController : MonoBehaviour
 
             if (Tutorialhelp.Obj)
             {
-                Vector3 pp = transform.eulerAngles;
-                if (pp.z > 20 && pp.z < 25)
+                Vector3 angles = transform.eulerAngles;
+                if (angles.z > 20 && angles.z < 25)
                 {
                     Rotlock = "Locked";
                     Tutorialhelp.Helpcount = 2;
@@ -451,16 +451,16 @@ public class RTController : MonoBehaviour
                 {
 
                     float distanced = highLightedObject.transform.position.z - Camera.main.transform.position.z;
-                    Vector3 tempp = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distanced);
+                    Vector3 mouseScreenPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distanced);
                     if (SnapOn == false)
                     {
-                        Vector3 po = cameraUsing.ScreenToWorldPoint(tempp);
-                        highLightedObject.transform.position = new Vector3(transOffset.x + po.x, transOffset.y + po.y, 0);
+                        Vector3 mouseWorldPos = cameraUsing.ScreenToWorldPoint(mouseScreenPos);
+                        highLightedObject.transform.position = new Vector3(transOffset.x + mouseWorldPos.x, transOffset.y + mouseWorldPos.y, 0);
                         gameObject.transform.position = highLightedObject.transform.position;
                     }
                     else
                     {
-                        if (prepos == tempp)
+                        if (prepos == mouseScreenPos)
                         {
                             return;
                         }
@@ -470,7 +470,7 @@ public class RTController : MonoBehaviour
                         curPosition.y = Mathf.Round(curPosition.y) * gridSize;
                         highLightedObject.transform.position = new Vector3(transOffset.x + curPosition.x, transOffset.y + curPosition.y, 0);
                         transform.position = highLightedObject.transform.position;
-                        prepos = tempp;
+                        prepos = mouseScreenPos;
                     }
                 }
                 catch (MissingReferenceException)
