@@ -56,7 +56,7 @@ public class MainView : MonoBehaviour
 		BodyTriggerCs.EditorlevelComplete = false;
 		editCamPos = cameraUsing.transform.position;
 		editorControls.SetActive(false);
-		testBike = Instantiate(bikePrefab, startPoint.position, Quaternion.identity) as GameObject;
+		testBike = Instantiate(bikePrefab, startPoint.position, Quaternion.identity);
 		if (cameraFollow)
 			cameraFollow.enabled = true;
 	}

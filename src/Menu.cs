@@ -159,7 +159,7 @@ public class Menu : MonoBehaviour {
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture=Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
 				
 				GameObject MainEffect=GameObject.Instantiate(
-									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(MainEffect,2f);
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
@@ -248,7 +248,7 @@ public class Menu : MonoBehaviour {
 				
 				
 				GameObject MainEffect=GameObject.Instantiate(
-									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+									(GameObject)Resources.Load("HelixHealing"),GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(MainEffect,2f);
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",- 1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));

@@ -88,7 +88,7 @@ public class SliderControlVertical : MonoBehaviour
             // at y = 8.
             for (int i = 0; i < totalButtons - 1; i++)
             {
-                iconArray[i] = Instantiate(refObj) as GameObject;
+                iconArray[i] = Instantiate(refObj);
                 iconArray[i].SetActive(true);
                 iconArray[i].transform.position = new Vector3(0.3f, 2.0f + i * yDeff, .1f);
                 iconArray[i].transform.parent = sliderpage.transform;
@@ -115,7 +115,7 @@ public class SliderControlVertical : MonoBehaviour
                     }
                     break;
                 }
-                iconArray[i] = Instantiate(refObj) as GameObject;
+                iconArray[i] = Instantiate(refObj);
                 iconArray[i].SetActive(true);
                 iconArray[i].transform.SetParent(sliderpage.transform);
                 iconArray[i].transform.localScale = Vector3.one;

@@ -32,7 +32,7 @@ public class TestInventory : MonoBehaviour
 	// Use this for initialization
 	void Start () {	
 		itemWidth = Screen.width * 0.15f;
-		mainObj = GameObject.Find("InventoryDisplay") as GameObject;
+		mainObj = GameObject.Find("InventoryDisplay");
 		#region imageName add
 		imageName.Add("Inventory/BoxBiglThin");
 		imageName.Add("Inventory/BoxSmallThin");
