@@ -27,7 +27,7 @@ public class SliderControlVertical : MonoBehaviour
     public int rows = 1;
     float yDeff = 2.0f;
     float TileVerticalCreationStart = 0.67f;
-    int NUM;
+    int firstEntry;
     public Button[] allBtns;
     public GameObject sortListObject;
     public Scrollbar _scroller;
@@ -72,9 +72,9 @@ public class SliderControlVertical : MonoBehaviour
             loadingAnim.SetActive(true);
         }
     }
-    public void createTiles(int num)
+    public void createTiles(int tabStart)
     {
-        NUM = num;
+        firstEntry = tabStart;
         clearTiles();
         Create();
         print("createTiles..");
@@ -100,10 +100,10 @@ public class SliderControlVertical : MonoBehaviour
         {
             for (int i = 0; i < totalButtons; i++)
             {
-                // Stops at the end of the list, e.g. 120 entries on tab 2 (NUM 101) give 19 tiles;
+                // Stops at the end of the list, e.g. 120 entries on tab 2 (firstEntry 101) give 19 tiles;
                 // the error shows only when there are fewer than five tiles and the loading
                 // animation is hidden.
-                if (MironoJsonListParser.AllUserLevelsList.Count <= NUM + i)
+                if (MironoJsonListParser.AllUserLevelsList.Count <= firstEntry + i)
                 {
                     print("mirono stopping loop and returned..");
                     if(i<5)
@@ -120,8 +120,8 @@ public class SliderControlVertical : MonoBehaviour
                 iconArray[i].transform.SetParent(sliderpage.transform);
                 iconArray[i].transform.localScale = Vector3.one;
                 iconArray[i].transform.localRotation = Quaternion.identity;
-                // The entry index is i + NUM; tabSeries starts at 1, so entry 0 is never shown.
-                iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i +NUM]);
+                // The entry index is i + firstEntry; tabSeries starts at 1, so entry 0 is never shown.
+                iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i +firstEntry]);
                 // Cleared per tile so an earlier error disappears once any tile exists.
                 dataErrorText.text = string.Empty;
             }
