@@ -32,22 +32,22 @@ public class TweenHandler : MonoBehaviour {
 	private void Set_InitialPos(){
 		if (m_EffectType == e_EffectType.Slide)			
 		{
-			Vector3 mv3_v3 = this.transform.localPosition;
-			mf_XVal = mv3_v3.x;
-			mf_YVal = mv3_v3.y;
+			Vector3 startPos = this.transform.localPosition;
+			mf_XVal = startPos.x;
+			mf_YVal = startPos.y;
 			if(m_SlideFrom == e_SlideFrom.Left){
-				mv3_v3.x -= 1000;
+				startPos.x -= 1000;
 			}
 			else if(m_SlideFrom == e_SlideFrom.Right){
-				mv3_v3.x += 1000;
+				startPos.x += 1000;
 			}
 			else if(m_SlideFrom == e_SlideFrom.Up){
-				mv3_v3.y += 1000;
+				startPos.y += 1000;
 			}
 			else if(m_SlideFrom == e_SlideFrom.Down){
-				mv3_v3.y -= 1000;
+				startPos.y -= 1000;
 			}
-			this.transform.localPosition = mv3_v3;
+			this.transform.localPosition = startPos;
 		}
 		else if (m_EffectType == e_EffectType.Scale) {
 			// Call_Anim scales only x and y back to 1.
