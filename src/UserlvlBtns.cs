@@ -11,7 +11,7 @@ public class UserlvlBtns : MonoBehaviour
     /// Set after every click while the popup is active and cleared two seconds later by
     /// _booleanFalse. While it is set, the downTab and popup checks are skipped.
     /// </summary>
-    private bool _boolean = false;
+    private bool _tabsBlocked = false;
     /// <summary>
     /// Starting item number for each of the ten download tabs, spaced 100 apart. For example,
     /// downTab3 passes 201.
@@ -83,82 +83,82 @@ public class UserlvlBtns : MonoBehaviour
 
             // Because of the else-if chain, only the first matching tab acts. Old tiles are
             // cleared before tiles for that tab's start number are created.
-            if (GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            if (GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[0]);
             }
-            else if (GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 2");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[1]);
             }
-            else if (GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 3");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[2]);
             }
-            else if (GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 4");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[3]);
             }
-            else if (GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 5");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[4]);
             }
-            else if (GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 6");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[5]);
             }
-            else if (GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 7");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[6]);
             }
-            else if (GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 8");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[7]);
             }
-            else if (GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 9");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[8]);
             }
-            else if (GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
                 print("creatNext Buttons in 10");
                 SliderControlVertical.mee.clearTiles();
                 SliderControlVertical.mee.createTiles(tabSeries[9]);
             }
-            else if (GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
 
 
             }
-            else if (GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
 
             }
-            else if (GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_boolean)
+            else if (GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition)&& !_tabsBlocked)
             {
 
             }
             // This runs on every click while the popup is active, even one that hits nothing. So
             // any click blocks tab selection for two seconds.
-            _boolean = true;
+            _tabsBlocked = true;
             // Invoke finds the method by its name string, so renaming _booleanFalse stops the flag
             // from ever clearing.
             Invoke("_booleanFalse", 2);
@@ -166,6 +166,6 @@ public class UserlvlBtns : MonoBehaviour
     }
     void _booleanFalse()
     {
-        _boolean = false;
+        _tabsBlocked = false;
     }
 }
