@@ -18,13 +18,11 @@ public class adjustToScreen : MonoBehaviour
 
 		if (ShouldScale)
 		{
-			Vector3 ScaleValue = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
-			transform.localScale = ScaleValue;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 		}
 		else if (scalexy)
 		{
-			Vector3 ScaleValue = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
-			transform.localScale = ScaleValue;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
 		}
 
 	}
