@@ -24,7 +24,7 @@ using UnityEngine;
 		GameObject tweenObject; // Empty object for tweening with the matrx
 		
 		private Rect rect;
-		private string str;
+		private string clickedButton;
 		public GUIText tex;
 
 
@@ -99,7 +99,7 @@ using UnityEngine;
 					// An empty style draws no button background over the image.
 					if(GUI.Button( rect ,"sdad", new GUIStyle() ))
 					{
-						str = "Button" + i;
+						clickedButton = "Button" + i;
 						checkClick();
 					}
 				}
@@ -186,8 +186,8 @@ using UnityEngine;
 		void checkClick() {
 			if(SwipeControlXY.canClickable)
 			{
-				print ("Clicked On "+str);
-				tex.text = "Clicked On "+str;
+				print ("Clicked On "+clickedButton);
+				tex.text = "Clicked On "+clickedButton;
 			}
 		}
 
