@@ -189,11 +189,11 @@ public class Tutorialhelp : MonoBehaviour
 
         Endpointbtn.GetComponent<Button>().enabled = false;
         Testlevelbtn.GetComponent<Button>().enabled = false;
-        foreach (Transform e in Objlistpar.transform)
+        foreach (Transform child in Objlistpar.transform)
         {
-            if (e.name == "InventoryObj")
+            if (child.name == "InventoryObj")
             {
-                e.GetComponent<Button>().enabled = false;
+                child.GetComponent<Button>().enabled = false;
             }
 		}
 
@@ -204,15 +204,15 @@ public class Tutorialhelp : MonoBehaviour
     void Checknow()
     {
 
-        foreach (Transform e in Objlistpar.transform)
+        foreach (Transform child in Objlistpar.transform)
         {
-            if (e.name == "InventoryObj")
+            if (child.name == "InventoryObj")
             {
-                e.GetComponent<Button>().enabled = true;
+                child.GetComponent<Button>().enabled = true;
             }
             else
             {
-                e.GetComponent<Button>().enabled = false;
+                child.GetComponent<Button>().enabled = false;
             }
 		}
 
@@ -225,11 +225,11 @@ public class Tutorialhelp : MonoBehaviour
 
     public void Disableobjbutton()
     {
-        foreach (Transform e in Objlistpar.transform)
+        foreach (Transform child in Objlistpar.transform)
         {
-            if (e.name == "InventoryObj")
+            if (child.name == "InventoryObj")
             {
-                e.GetComponent<Button>().enabled = false;
+                child.GetComponent<Button>().enabled = false;
             }
 		}
 
