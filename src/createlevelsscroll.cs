@@ -28,11 +28,11 @@ public class createlevelsscroll : MonoBehaviour {
 			if(items[i].Length > 2)
 			{
 				
-				GameObject g = Instantiate(Resources.Load("Createlvlgroup"), new Vector3 (0.01f+i/5.3f,0.01f,1), Quaternion.identity)as GameObject;
-				g.name = "tile"+(i+1);
-				g.transform.parent = createbuttonsholder.transform;
-				print(g +"ffff"+items[i]+"iteams");
-				g.GetComponent<prevCreated>().levelName = items[i];
+				GameObject tile = Instantiate(Resources.Load("Createlvlgroup"), new Vector3 (0.01f+i/5.3f,0.01f,1), Quaternion.identity)as GameObject;
+				tile.name = "tile"+(i+1);
+				tile.transform.parent = createbuttonsholder.transform;
+				print(tile +"ffff"+items[i]+"iteams");
+				tile.GetComponent<prevCreated>().levelName = items[i];
 			}
 		}
 	}

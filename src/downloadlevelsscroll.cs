@@ -22,10 +22,10 @@ public class downloadlevelsscroll : MonoBehaviour {
 		print("user player pref=="+PlayerPrefs.GetString("ulevels"));
 		for(int i=0; i <items.Length ; i++)
 		{
-			GameObject g = Instantiate(Resources.Load("Downloadlevelsicon"), new Vector3 (0.01f+i/5.3f,0.01f,1), Quaternion.identity)as GameObject;
-			g.name = "tile"+(i+1);
-			g.transform.parent = downloadbuttonsholder.transform;
-			g.GetComponent<prevDonloaded>().levelName = items[i];
+			GameObject tile = Instantiate(Resources.Load("Downloadlevelsicon"), new Vector3 (0.01f+i/5.3f,0.01f,1), Quaternion.identity)as GameObject;
+			tile.name = "tile"+(i+1);
+			tile.transform.parent = downloadbuttonsholder.transform;
+			tile.GetComponent<prevDonloaded>().levelName = items[i];
 		}
 	}
 	// Update is called once per frame
