@@ -19,7 +19,7 @@ public class CreateLevelButtons_BM : MonoBehaviour {
 	void CreateTiles(int total)
 	{
 		for (int i = 1; i < total; i++) {
-			GameObject g = Instantiate(tile) as GameObject;
+			GameObject g = Instantiate(tile);
 			g.transform.SetParent(transform);
 			Vector3 p = g.transform.localPosition;
 			p.x +=  i * spaceBetween;

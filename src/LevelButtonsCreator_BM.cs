@@ -63,7 +63,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
         tile.GetComponent<LevelSObject>().isLock = 0;
         for (int i = 1; i < total; i++)
         {
-            GameObject tempBtn = Instantiate(tile) as GameObject;
+            GameObject tempBtn = Instantiate(tile);
             tempBtn.transform.SetParent(this.transform);
             Vector3 tmpPos = tempBtn.transform.localPosition;
             tmpPos.x += i * spaceBetween;

@@ -62,7 +62,7 @@ public class SliderControlHorizontal : MonoBehaviour
             levelsDownloaded = true;
             for (int i = 0; i < totalButtons; i++)
             {
-                iconArray[i] = Instantiate(refObj) as GameObject;
+                iconArray[i] = Instantiate(refObj);
                 iconArray[i].SetActive(true);
                 iconArray[i].transform.parent = sliderpage.transform;
                 iconArray[i].transform.localScale = Vector3.one;
